@@ -3,6 +3,7 @@ using System.IO;
 using System.Threading;
 using NORNELOR.Tools;
 using NORNELOR.Utils;
+using SQLite;
 
 namespace NORNELOR.DAL
 {

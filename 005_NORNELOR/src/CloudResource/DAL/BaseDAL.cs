@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using NORNELOR.Tools;
 using NORNELOR.Utils;
+using SQLite;
 using System.IO;
 
 namespace CloudResource.DAL
