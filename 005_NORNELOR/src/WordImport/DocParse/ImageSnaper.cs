@@ -130,7 +130,7 @@ namespace NORNELOR.WordImport.DocParse
             }
             // Cuts the name at the last dot, so "a.b.wmf" becomes "a.b.jpg".
             string newfilename=fileName.Substring(0, fileName.LastIndexOf("."))+".jpg";
-                bmp.Save(newfilename);
+                bmp.Save(newfilename, System.Drawing.Imaging.ImageFormat.Jpeg);
         
         }
 

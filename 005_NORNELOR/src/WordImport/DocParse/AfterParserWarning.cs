@@ -1,0 +1,16 @@
+using System.Collections.Generic;
+
+namespace NORNELOR.WordImport.DocParse
+{
+    /// <summary>
+    /// 识别结果检查的警告信息
+    /// </summary>
+    public class AfterParserWarning
+    {
+        private IList<string> _content = new List<string>();
+        public IList<string> Content
+        {
+            get { return _content; }
+        }
+    }
+}
