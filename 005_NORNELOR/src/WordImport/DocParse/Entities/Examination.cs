@@ -473,9 +473,10 @@ namespace NORNELOR.WordImport.DocParse.Entities
                             else
                             {
                                 // Other questions take the answer at the same region index i and
-                                // question index j, so every answer region must hold at least as
-                                // many options as its question region has questions.
-                                abstr.Answer = Answer.AnswerRegions[i].AnswerOptions[j];
+                                // question index j; a question past the region's last answer keeps
+                                // none, which the checker reports.
+                                if (j < Answer.AnswerRegions[i].AnswerOptions.Count)
+                                    abstr.Answer = Answer.AnswerRegions[i].AnswerOptions[j];
                             }
                         }
                     }

@@ -80,7 +80,7 @@ namespace NORNELOR.WordImport.DocParse.Rules
                 {
                    
                     // Only the first matching child of the first matching run element is edited,
-                    // and Replace changes every copy of the separator inside that text node.
+                    // and only the first copy of the separator inside that text node.
                     foreach (XElement e in source.Xml.Elements())
                     {
                         if (e.Value.Contains(check))
@@ -89,7 +89,8 @@ namespace NORNELOR.WordImport.DocParse.Rules
                             {
                                 if (e1.Value.Contains(check))
                                 {
-                                    e1.Value = e1.Value.Replace(check,replace);
+                                    int at = e1.Value.IndexOf(check);
+                                    e1.Value = e1.Value.Remove(at, 1).Insert(at, replace.ToString());
                                     break;
                                 }
                             }
@@ -144,7 +145,8 @@ namespace NORNELOR.WordImport.DocParse.Rules
                             {
                                 if (e1.Value.Contains(oldStr))
                                 {
-                                    e1.Value = e1.Value.Replace(oldStr, index>-1 ? replace.ToString() : oldStr + replace);
+                                    int at = e1.Value.IndexOf(oldStr);
+                                    e1.Value = e1.Value.Remove(at, oldStr.Length).Insert(at, index>-1 ? replace.ToString() : oldStr + replace);
                                     ischeck = true;
                                     break;
                                 }

@@ -1,0 +1,155 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using Novacode;
+using NORNELOR.WordImport.Config;
+using NORNELOR.WordImport.Config.Math;
+using NORNELOR.WordImport.DocParse;
+using NORNELOR.WordImport.DocParse.Entities;
+using NORNELOR.WordImport.DocParse.Rules;
+using Xunit;
+
+namespace NORNELOR.Tests
+{
+    public class ParserTests
+    {
+        internal static readonly string[] Paper =
+        {
+            "试题区域唯一标签：WD试题域",
+            "一、单选题",
+            "1.下列数中最大的是（ ）",
+            "A.1", "B.2", "C.3", "D.4",
+            "解析：4最大",
+            "2.图中三角形的个数是（ ）[img]",
+            "A.1", "B.2", "C.3", "D.4",
+            "二、填空题",
+            "3.1+1=______",
+            "三、判断题",
+            "4.0是自然数（ ）",
+            "四、简答题",
+            "5.已知函数f(x)=x+1",
+            "（1）求f（1）",
+            "（2）求f（2）",
+            "五、综合题",
+            "6.阅读材料回答问题",
+            "（1）材料中的数是几",
+            "答案区域唯一标签：WD答案域",
+            "一、单选题",
+            "1.D",
+            "2.B",
+            "二、填空题",
+            "3.2",
+            "三、判断题",
+            "4.√",
+            "四、简答题",
+            "5.（1）2（2）3",
+            "五、综合题",
+            "6.（1）5",
+        };
+
+        internal static Examination Parse(string path)
+        {
+            DocX docx = DocX.Load(path);
+            SearchKeyMath key = new SearchKeyMath(new MarkupTemplateMath());
+            DocParser.FormattingDocx(docx, key.TitleTypeConfig.CurrentTitleMode, new FormatRule_Standard());
+            ExaminationParser parser = new ExaminationParser(docx, new KeysFinder(key));
+            parser.Start();
+            return parser.Examination;
+        }
+
+        [Fact]
+        public void PaperIsRecognisedWithOptionsAnswersAndPicture()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "parser-" + Guid.NewGuid().ToString("N"));
+            Examination ex = Parse(TestDocx.Write(Path.Combine(dir, "paper.docx"), Paper));
+            ResultChecker checker = new ResultChecker(ex);
+            checker.Start();
+            Assert.Empty(checker.Error.Content);
+            Assert.Empty(checker.Warning.Content);
+
+            DataTable rows = ex.GetQuestions().Tables[0];
+            Assert.Equal(new[] { "1 单选题", "2 单选题", "3 填空题", "4 判断题", "5 简答题", "6 综合题", "1 简答题 6" },
+                rows.Rows.Cast<DataRow>().Select(r => (r["Tag"] + " " + r["QuestionType"] + " " + r["ParentID"]).Trim()));
+
+            QuestionAbstract[] questions = ex.QuestionRegions.SelectMany(r => r.Questions).ToArray();
+            QuestionSelect first = (QuestionSelect)questions[0];
+            Assert.Equal(new[] { "A=1", "B=2", "C=3", "D=4" }, first.Options.Select(o => o.ID + "=" + o.Content));
+            Assert.Equal("D", first.Answer.OptionHTML);
+            Assert.Equal("4最大", first.AnswerDiscribe);
+            Assert.Equal("B", questions[1].Answer.OptionHTML);
+            Assert.Equal("2", questions[2].Answer.OptionHTML);
+            Assert.Contains("<input type=\"input\" id=\"qid3blank1\"", questions[2].TitleHTML);
+            Assert.Equal("√", questions[3].Answer.OptionHTML);
+            Assert.Equal("已知函数f(x)=x+1", questions[4].TitleHTML);
+            Assert.Equal("5", questions[6].Answer.OptionHTML);
+
+            new ImageSnaper(ex.DocX) { SaveToFolderPath = dir }.Start();
+            Assert.True(File.Exists(Path.Combine(dir, "img", "image1.png")));
+            Assert.Equal("图中三角形的个数是（ ）<img src=\"img/image1.png\" />", questions[1].TitleHTML);
+        }
+
+        [Fact]
+        public void SubQuestionBracketsAreNumberedOnce()
+        {
+            string path = TestDocx.Write(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".docx"), "（1）求f（x）", "1、甲、乙");
+            DocX docx = DocX.Load(path);
+            DocParser.FormattingDocx(docx, new NORNELOR.WordImport.Config.TitleTypeConfig().CurrentTitleMode, new FormatRule_Standard());
+            Assert.Equal(new[] { "（1）.求f（x）", "1.甲、乙" }, docx.Paragraphs.Select(p => p.Text));
+        }
+
+        [Fact]
+        public void CheckerReportsFaultyDocuments()
+        {
+            string dir = Path.GetTempPath();
+            ResultChecker missingAnswer = check(Path.Combine(dir, Guid.NewGuid() + ".docx"),
+                "WD试题域", "单选题", "1.甲", "A.1", "B.2", "2.乙", "A.1", "B.2", "WD答案域", "单选题", "1.A");
+            Assert.Contains("试题部分的第【1】部分（单选题）和答案部分的数量不匹配", missingAnswer.Warning.Content);
+
+            ResultChecker missingSection = check(Path.Combine(dir, Guid.NewGuid() + ".docx"),
+                "WD试题域", "单选题", "1.甲", "A.1", "B.2", "填空题", "2.乙____", "WD答案域", "单选题", "1.A");
+            Assert.Contains("试题部分和答案部分解析后题型数量不匹配", missingSection.Warning.Content);
+
+            ResultChecker noQuestion = check(Path.Combine(dir, Guid.NewGuid() + ".docx"), "WD试题域", "单选题", "WD答案域");
+            Assert.Contains("当前文档中未解析到任何试题", noQuestion.Error.Content);
+
+            ResultChecker badNumber = check(Path.Combine(dir, Guid.NewGuid() + ".docx"),
+                "WD试题域", "判断题", "1.甲（ ）", "3.乙（ ）", "WD答案域", "判断题", "1.√", "2.×");
+            Assert.Contains("试题部分的题号从当前第2题开始发生错误", badNumber.Error.Content);
+        }
+
+        private static ResultChecker check(string path, params string[] lines)
+        {
+            ResultChecker checker = new ResultChecker(Parse(TestDocx.Write(path, lines)));
+            checker.Start();
+            return checker;
+        }
+
+        [Fact]
+        public void MarkupSettingsSurviveAReload()
+        {
+            SearchKeyMath key = new SearchKeyMath(new MarkupTemplateMath());
+            MarkupConfigFile file = new MarkupConfigFile();
+            file.LoadTo(key);
+            key.TitleTypeConfig.CurrentTitleMode = key.TitleTypeConfig.Get("3");
+            key.SelectOptionConfig.Current = key.SelectOptionConfig.Get("a");
+            key.Markup.AnswerContentTitle = "参考答案：";
+            key.Markup.AnswerDiscribeTitle = "分析：";
+            file.Update(key.Markup, key);
+            try
+            {
+                SearchKeyMath reloaded = new SearchKeyMath(new MarkupTemplateMath());
+                new MarkupConfigFile().LoadTo(reloaded);
+                Assert.Equal("1、", reloaded.TitleTypeConfig.CurrentTitleMode.Discribe);
+                Assert.Equal(OptionType.a, reloaded.SelectOptionConfig.Current.Type);
+                Assert.Equal("参考答案：", reloaded.Markup.AnswerContentTitle);
+                Assert.Equal("分析：", reloaded.Markup.AnswerDiscribeTitle);
+            }
+            finally
+            {
+                SearchKeyMath defaults = new SearchKeyMath(new MarkupTemplateMath());
+                file.Update(defaults.Markup, defaults);
+            }
+        }
+    }
+}
