@@ -7,8 +7,8 @@ using NORNELOR.Utils.Common;
 namespace IAddin.OfficeOperate
 {
     /// <summary>
-    /// Inserts documents and executables as the OLE control named by filecslid, passing the path as
-    /// its "src" property. Width and height are 0, so the control keeps its default size.
+    /// Merges Word documents into the text in Word, and embeds files in PowerPoint. Other files go into
+    /// Word as the OLE control named by filecslid, with the path as its "src" property.
     /// </summary>
     internal class OfficeFile : AbstractFile
     {
@@ -20,6 +20,13 @@ namespace IAddin.OfficeOperate
         /// <param name="fileName"></param>
         private void insertFileWord(string fileName)
         {
+            // A Word document is merged into the text at the selection.
+            if (FileType == "doc" || FileType == "docx")
+            {
+                object missing = System.Type.Missing;
+                OfficeCache.WordApplication.Selection.InsertFile(fileName, ref missing, ref missing, ref missing, ref missing);
+                return;
+            }
             OfficeEdit.addObject(OfficeCache.WordApplication, filecslid, "src", fileName, "", 0, 0);
         }
 
@@ -29,7 +36,8 @@ namespace IAddin.OfficeOperate
         /// <param name="fileName"></param>
         private void insertFilePPT(string fileName)
         {
-            OfficeEdit.addObject(OfficeCache.PPTApplication, filecslid, "src", fileName, "", 0, 0);
+            // The file itself is embedded as an OLE object on the selected slide.
+            OfficeCache.PPTApplication.ActivePresentation.Windows[1].Selection.SlideRange.Shapes.AddOLEObject(0, 0, -1, -1, "", fileName, Microsoft.Office.Core.MsoTriState.msoFalse, "", 0, "", Microsoft.Office.Core.MsoTriState.msoFalse);
         }
 
 

@@ -8,7 +8,7 @@ using NORNELOR.Utils.Common;
 namespace IAddin.OfficeOperate
 {
     /// <summary>
-    /// Word gets an OLE object sized from the image. PowerPoint gets a media object at native or
+    /// Word gets a picture sized from the image. PowerPoint gets a media object at native or
     /// given size.
     /// </summary>
     public class OfficePicture : AbstractFile
@@ -57,11 +57,9 @@ namespace IAddin.OfficeOperate
             System.Object oRange = OfficeCache.WordApplication.Selection.Range;
             System.Object oLinkToFile = false;
             System.Object oSaveWithDocument = true;
-            System.Object oClass = Type.Missing; ;
 
-            // With the class left as Missing, Word picks the server from the file. The object is
-            // not linked to the file.
-            var shape = OfficeCache.WordApplication.Selection.InlineShapes.AddOLEObject(ref oClass, imgPath, ref oLinkToFile, ref oSaveWithDocument, ref oClass, ref oClass, ref oRange);
+            // The picture is not linked to the file and is saved with the document.
+            var shape = OfficeCache.WordApplication.Selection.InlineShapes.AddPicture(imgPath, ref oLinkToFile, ref oSaveWithDocument, ref oRange);
             shape.Width = float.Parse(width1);
             shape.Height = float.Parse(height1);
 

@@ -86,25 +86,10 @@ namespace IAddin.OfficeOperate
         /// <param name="ole"></param>
         protected override void setOtherProperty(dynamic ole, string filename)
         {
-            // Sets the path first and then the alternative text. Both are set after insertToWord
-            // has left design mode.
+            // Sets the path after insertToWord has left design mode.
             Type type = ole.GetType();
             //将media文件地址赋予ole对象
             setObjectPath(type, ole, filename);
-            //将媒体类型赋予ole对象，使ole可响应大小设置
-            setObjecttype(type, ole);
-        }
-
-        /// <summary>
-        /// 将媒体类型赋予ole对象，使ole可响应大小设置
-        /// </summary>
-        /// <param name="type"></param>
-        /// <param name="ole"></param>
-        private void setObjecttype(Type type, dynamic ole)
-        {
-            //还需要增加属性，使其作为媒体文件支持修改尺寸和相对word文件的位置
-            type.InvokeMember("AlternativeText", System.Reflection.BindingFlags.DeclaredOnly | System.Reflection.BindingFlags.SetProperty | System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance,
-                   null, ole, new object[] { "media" });
         }
 
         /// <summary>
@@ -117,10 +102,7 @@ namespace IAddin.OfficeOperate
         {
             //将media文件地址赋予ole对象
             var o = new object[] { filename };
-            // The same path goes to FileName and then to URL. If FileName throws, URL is never
-            // set.
-            type.InvokeMember("FileName", System.Reflection.BindingFlags.DeclaredOnly | System.Reflection.BindingFlags.SetProperty | System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance,
-                  null, ole, o);
+            // The player takes its source from URL, as in OfficeAudio.
             type.InvokeMember("URL", System.Reflection.BindingFlags.DeclaredOnly | System.Reflection.BindingFlags.SetProperty | System.Reflection.BindingFlags.IgnoreCase | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance,
                   null, ole, o);
         }
