@@ -304,7 +304,7 @@ namespace NORNELOR.WordImport.DAL
                 dic.Add("zylm", zylm);
                 dic.Add("mtlx", mtlx);
                 dic.Add("xd", xd);
-                dic.Add("nj", "");
+                dic.Add("nj", nj);
                 dic.Add("km", km);
                 dic.Add("zjml", zjml);
                 dic.Add("pageindex", pageindex);

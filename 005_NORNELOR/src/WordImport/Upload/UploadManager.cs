@@ -61,37 +61,17 @@ namespace NORNELOR.WordImport.Upload
         private IList<t_zyzx_tob_stxxb_qx> _t_zyzx_tob_stxxb_qx;
         private MarkupTemplate _markupTemplate = new MarkupTemplate();
 
+        /// <summary>
+        /// Every upload starts from empty lists, so rows of an earlier upload are not sent again.
+        /// </summary>
         private void initEntitys()
         {
-            if (_t_zyzx_stxxbs == null)
-            {
-                _t_zyzx_stxxbs = new List<DAL.t_zyzx_stxxb>();
-            }
-
-            if (_t_zyzx_twfiles == null)
-            {
-                _t_zyzx_twfiles = new List<DAL.t_zyzx_twfile>();
-            }
-
-            if (_t_zyzx_stxtxxbs == null)
-            {
-                _t_zyzx_stxtxxbs = new List<DAL.t_zyzx_stxtxxb>();
-            }
-
-            if (_t_zyzx_xxbs == null)
-            {
-                _t_zyzx_xxbs = new List<DAL.t_zyzx_xxb>();
-            }
-
-            if (_t_zyzx_styzsdbs == null)
-            {
-                _t_zyzx_styzsdbs = new List<DAL.t_zyzx_styzsdb>();
-            }
-
-            if (_t_zyzx_tob_stxxb_qx == null)
-            {
-                _t_zyzx_tob_stxxb_qx = new List<DAL.t_zyzx_tob_stxxb_qx>();
-            }
+            _t_zyzx_stxxbs = new List<DAL.t_zyzx_stxxb>();
+            _t_zyzx_twfiles = new List<DAL.t_zyzx_twfile>();
+            _t_zyzx_stxtxxbs = new List<DAL.t_zyzx_stxtxxb>();
+            _t_zyzx_xxbs = new List<DAL.t_zyzx_xxb>();
+            _t_zyzx_styzsdbs = new List<DAL.t_zyzx_styzsdb>();
+            _t_zyzx_tob_stxxb_qx = new List<DAL.t_zyzx_tob_stxxb_qx>();
         }
 
         /// <summary>
@@ -159,6 +139,10 @@ namespace NORNELOR.WordImport.Upload
                 _result = JsonConvert.DeserializeObject<List<UploadResponseJson>>(_json , _jSetting);
                 rp = new UploadResponseResult() { Json = _result };
                 rp.Valid(_json);
+                if (!rp.Success)
+                {
+                    Error = string.Format("试题上传失败，失败原因为{0}", UploadResponseResult.GetError(_json, rp, null));
+                }
                 return rp.Success;
 
             }
@@ -274,9 +258,8 @@ namespace NORNELOR.WordImport.Upload
                         {
                             string _zsdmc = string.Empty;
                             string _zsdid = string.Empty;
-                            // Knowledge-point rows use question.ID, not Id; createZsd parses it as
-                            // an int and throws if it is not numeric.
-                            splitKnowledgePoint(question, "1", ref _zsdmc, ref _zsdid, ref knowledgepointid);
+                            // Knowledge-point rows point at the question row's id.
+                            splitKnowledgePoint(question, Id, "1", ref _zsdmc, ref _zsdid, ref knowledgepointid);
                         }
 
                         st.zyx = question.Important;
@@ -356,7 +339,7 @@ namespace NORNELOR.WordImport.Upload
 
         //拆分知识点数据，生成知识点题目关系
         //增加知识点关系表.每道题对应多个知识点
-        private void splitKnowledgePoint(QuestionAbstract question,string stbs, ref string _zsdmc,ref string _zsdid, ref int knowledgepointid)
+        private void splitKnowledgePoint(QuestionAbstract question, int stid, string stbs, ref string _zsdmc,ref string _zsdid, ref int knowledgepointid)
         {
             try
             {
@@ -377,7 +360,7 @@ namespace NORNELOR.WordImport.Upload
                     {
                         _zsdid = _innerParams[1];
                     }
-                    createZsd(question,stbs, _zsdid, _zsdmc, ref knowledgepointid);
+                    createZsd(stid, stbs, _zsdid, _zsdmc, ref knowledgepointid);
                 }
             }
             catch(Exception ex)
@@ -386,11 +369,11 @@ namespace NORNELOR.WordImport.Upload
             }        
         }
 
-        private void createZsd(QuestionAbstract question, string stbs,string zsdid, string zsdmc, ref int knowledgepointid)
+        private void createZsd(int stid, string stbs,string zsdid, string zsdmc, ref int knowledgepointid)
         {
             t_zyzx_styzsdb _styzsdb = new t_zyzx_styzsdb();
             _styzsdb.id = knowledgepointid++;
-            _styzsdb.stid = int.Parse(question.ID);
+            _styzsdb.stid = stid;
             _styzsdb.stbs = stbs;
             _styzsdb.zsdid = zsdid;
             _styzsdb.zsdmc = zsdmc;
