@@ -22,8 +22,8 @@ namespace CloudResource.UCControls
         private GetResMyInvoke getResHandler;
         private GetResSyncInvoke getSyncResHandler;
 
-        CloudResource.WPFControls.ChemicalFormula cfSynchronRes = new CloudResource.WPFControls.ChemicalFormula();
-        CloudResource.WPFControls.ChemicalFormula cfMyRes = new CloudResource.WPFControls.ChemicalFormula();
+        CloudResource.WPFControls.PaperTemplate cfSynchronRes = new CloudResource.WPFControls.PaperTemplate();
+        CloudResource.WPFControls.PaperTemplate cfMyRes = new CloudResource.WPFControls.PaperTemplate();
 
         RestResSynBLL resSynBLL = new RestResSynBLL();
         #region 我的资源参数
@@ -105,8 +105,8 @@ namespace CloudResource.UCControls
         #region ResLoad 页面加载
         private void EventLoad()
         {
-            cfSynchronRes.ListItemMouseDoubleClickEvent += new WPFControls.ChemicalFormula.dListItemMouseDoubleClick(cfSynchronRes_ListItemMouseDoubleClickEvent);
-            cfMyRes.ListItemMouseDoubleClickEvent += new WPFControls.ChemicalFormula.dListItemMouseDoubleClick(cfSynchronRes_ListItemMouseDoubleClickEvent);
+            cfSynchronRes.ListItemMouseDoubleClickEvent += new WPFControls.PaperTemplate.dListItemMouseDoubleClick(cfSynchronRes_ListItemMouseDoubleClickEvent);
+            cfMyRes.ListItemMouseDoubleClickEvent += new WPFControls.PaperTemplate.dListItemMouseDoubleClick(cfSynchronRes_ListItemMouseDoubleClickEvent);
             cbxVersion.SelectedIndexChanged += new EventHandler(cbxVersion_SelectedIndexChanged);
             tvwDirectory.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(tvwDirectory_NodeMouseDoubleClick);
             tbxSyncResSearch.KeyDown += new KeyEventHandler(tbxSyncResSearch_KeyDown);

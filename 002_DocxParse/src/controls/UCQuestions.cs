@@ -25,8 +25,8 @@ namespace DocxParse.controls
         ///</summary>
         private IAddin.OfficeOperate.MediaProperty _mediaProperty;
 
-        CloudResource.WPFControls.QuestionTemplate cfSynchronRes = new CloudResource.WPFControls.QuestionTemplate();
-        CloudResource.WPFControls.QuestionTemplate cfMyRes = new CloudResource.WPFControls.QuestionTemplate();
+        CloudResource.WPFControls.PaperTemplate cfSynchronRes = new CloudResource.WPFControls.PaperTemplate();
+        CloudResource.WPFControls.PaperTemplate cfMyRes = new CloudResource.WPFControls.PaperTemplate();
 
         NORNELOR.WordImport.DAL.RestResSynBLL resSynBLL = new NORNELOR.WordImport.DAL.RestResSynBLL();
         public System.Collections.ObjectModel.ObservableCollection<NORNELOR.WordImport.Source.CustomResResult> m_CustomResResultList = new System.Collections.ObjectModel.ObservableCollection<NORNELOR.WordImport.Source.CustomResResult>();

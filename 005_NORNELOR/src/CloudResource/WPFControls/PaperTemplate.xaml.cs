@@ -125,6 +125,24 @@ namespace CloudResource.WPFControls
             }
         }
 
+        /// <summary>
+        /// Adds items whose files are already local; each thumbnail is loaded from ThumbnailPath.
+        /// </summary>
+        public void AddResultPaperChild(System.Collections.Generic.List<CustomResResult> items)
+        {
+            if (m_customResultList != null)
+            {
+                Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, new ThreadStart(() =>
+                {
+                    foreach (CustomResResult customResult in items)
+                    {
+                        customResult.ThumbnailImage = getImage(customResult.ThumbnailPath);
+                        m_customResultList.Add(customResult);
+                    }
+                }));
+            }
+        }
+
         private string getFileNameFrom(string url)
         {
             // Backslashes count as separators only for finding the cut point; e.g. "a\b/c.png"
