@@ -59,14 +59,18 @@ namespace DocxParse.controls
         {
             // ValueMember is "Type", so SelectedValue holds a Type object. The handlers compare it
             // with typeof of each question entity.
-            cbQuestionType.DataSource = ComponentCache.Instance.SearchKey.GetQuestionTypes();
             cbQuestionType.DisplayMember = "Discribe";
             cbQuestionType.ValueMember = "Type";
+            cbQuestionType.DataSource = ComponentCache.Instance.SearchKey.GetQuestionTypes();
         }
 
         public CreateExamination()
         {
             InitializeComponent();
+            _markupTemplate = ComponentCache.Instance.SearchKey.Markup;
+            _markup = new MarkupManager(OfficeCache.WordApplication) { MarkupTemplate = _markupTemplate };
+            _control = new ParserControl(this, tvQuestions, lbCheckType, lbCheckResult);
+            bindQuestionType();
         }
 
         private void btnCreateQuestion_Click(object sender, EventArgs e)
@@ -131,7 +135,7 @@ namespace DocxParse.controls
                     tbQuestionOptionQuality.Focus();
                     return;
                 }
-                _creater = new QuestionExplainCreater(ComponentCache.Instance.SearchKey, OptionType.阿拉伯数字, optionCount);
+                _creater = new QuestionExplainCreater(ComponentCache.Instance.SearchKey, OptionType.Num1, optionCount);
             }
             //多选题
             if (selectedType.Equals(typeof(QuestionMultiSelect)))
@@ -226,10 +230,10 @@ namespace DocxParse.controls
                     this._markup.InsertQuestionRegion();
                 }
                
-                // The progress form is created here on the UI thread, and its handle is kept so
-                // the worker can address it. The type label is inserted here too because it reads
+                // The progress form is created here on the UI thread, and the worker waits for it,
+                // so its handle is set before the first progress message. The type label is inserted here too because it reads
                 // cbQuestionType.Text, which belongs to the UI thread.
-                this.BeginInvoke(new Action(() =>
+                this.Invoke(new Action(() =>
                 {
                     _frmProgress = new NORNELOR.Utils.form.ProgressView();
                     this._frmProgress.Show();
@@ -342,6 +346,22 @@ namespace DocxParse.controls
         {
             if (_creating) return;
             var re = _markup.InsertDifficulty("");
+            if (!re)
+                WDMessageBox.ShowError(_markup.Error);
+        }
+
+        private void btnSectionDirectory_Click(object sender, EventArgs e)
+        {
+            if (_creating) return;
+            var re = _markup.InsertSectionDirectory();
+            if (!re)
+                WDMessageBox.ShowError(_markup.Error);
+        }
+
+        private void btnKnowLedgePoint_Click(object sender, EventArgs e)
+        {
+            if (_creating) return;
+            var re = _markup.InsertKnowLedgePoint();
             if (!re)
                 WDMessageBox.ShowError(_markup.Error);
         }
@@ -602,7 +622,6 @@ namespace DocxParse.controls
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CreateExamination));
             this.tlpCreateExamParent = new System.Windows.Forms.TableLayoutPanel();
             this.btnUpload = new NORNELOR.Controls.WinControls.ButtonEx();
             this.btnParse = new NORNELOR.Controls.WinControls.ButtonEx();
@@ -1324,6 +1343,7 @@ namespace DocxParse.controls
             this.btnSectionDirectory.TabIndex = 60;
             this.btnSectionDirectory.Text = "章节目录";
             this.btnSectionDirectory.UseVisualStyleBackColor = true;
+            this.btnSectionDirectory.Click += new System.EventHandler(this.btnSectionDirectory_Click);
             // 
             // cbSectionDirectory
             // 
@@ -1364,6 +1384,7 @@ namespace DocxParse.controls
             this.btnKnowLedgePoint.TabIndex = 62;
             this.btnKnowLedgePoint.Text = "知识点";
             this.btnKnowLedgePoint.UseVisualStyleBackColor = true;
+            this.btnKnowLedgePoint.Click += new System.EventHandler(this.btnKnowLedgePoint_Click);
             // 
             // btnInsertKnowledgePoint
             // 
@@ -1468,7 +1489,8 @@ namespace DocxParse.controls
             // 
             // ilQuestionList
             // 
-            this.ilQuestionList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("ilQuestionList.ImageStream")));
+            this.ilQuestionList.Images.Add(new System.Drawing.Bitmap(16, 16));
+            this.ilQuestionList.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.ilQuestionList.TransparentColor = System.Drawing.Color.Transparent;
             this.ilQuestionList.Images.SetKeyName(0, "ask.png");
             this.ilQuestionList.Images.SetKeyName(1, "type.png");

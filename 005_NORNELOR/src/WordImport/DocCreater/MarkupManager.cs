@@ -211,6 +211,22 @@ namespace NORNELOR.WordImport.DocCreater
         }
 
         /// <summary>
+        /// 插入章节目录标记
+        /// </summary>
+        public bool InsertSectionDirectory()
+        {
+            return addNormalMarkup("章节目录", MarkupTemplate.SectionDirectory, MarkupTemplate.SectionDirectoryTitle);
+        }
+
+        /// <summary>
+        /// 插入知识点标记
+        /// </summary>
+        public bool InsertKnowLedgePoint()
+        {
+            return addNormalMarkup("知识点", MarkupTemplate.KnowLedgePoint, MarkupTemplate.KnowLedgePointTitle);
+        }
+
+        /// <summary>
         /// 插入难易度
         /// </summary>
         /// <returns></returns>

@@ -173,6 +173,32 @@ namespace NORNELOR.WordImport.DocCreater
         /// </summary>
         /// <param name="currentQuestionID"></param>
         /// <returns></returns>
+        /// <summary>
+        /// 选项行，如"A."，选项与分隔符的样式取自SearchKey
+        /// </summary>
+        protected void AddOptions(IList<WordText> words, OptionType optionType, int optionCount)
+        {
+            string split = SearchKey.SelectOptionConfig.Current.DisplayType.Substring(1, 1);
+            foreach (string option in SelectOptionType.GetAllOptions(optionType, optionCount))
+            {
+                words.Add(new WordText() { Color = WdColor.wdColorBlack, Text = option + split, Bold = 0 });
+                words.Add(new WordText() { IsWarp = true });
+            }
+        }
+
+        /// <summary>
+        /// 答案、解析、难度、重要性、知识点、章节目录行（按模板设置）
+        /// </summary>
+        protected void AddOtherRegions(IList<WordText> words)
+        {
+            AddAnswer(words);
+            AddAnswerDiscribe(words);
+            AddDifficulty(words);
+            AddImportant(words);
+            AddKnowLedgePoint(words);
+            AddSectionDirectory(words);
+        }
+
         public abstract IList<WordText> GetSingle( int currentQuestionID);
         /// <summary>
         /// 获取单个综合题中的小题

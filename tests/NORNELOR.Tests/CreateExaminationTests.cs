@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DocxParse.common;
+using DocxParse.controls;
+using IAddin;
+using NORNELOR.WordImport.DocParse.Entities;
+using OfficeStandIn;
+using Xunit;
+
+namespace NORNELOR.Tests
+{
+    public class CreateExaminationTests : IDisposable
+    {
+        private readonly Ui _ui = new Ui();
+        private readonly Form _host = new Form { Width = 320, Height = 900 };
+        private readonly WordDoc _doc;
+        private readonly CreateExamination _pane;
+
+        public CreateExaminationTests()
+        {
+            ComponentCache.Init("math");
+            _doc = WordDoc.Open(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".docx"));
+            OfficeCache.WordApplication = new WordApp(_doc);
+            _pane = new CreateExamination { Dock = DockStyle.Fill };
+            _host.Controls.Add(_pane);
+            _host.Show();
+        }
+
+        public void Dispose()
+        {
+            _host.Close();
+            _ui.Dispose();
+            OfficeCache.WordApplication = null;
+        }
+
+        private void generate(string count)
+        {
+            Ui.Find<ComboBox>(_pane, "cbQuestionType").SelectedValue = typeof(QuestionSelect);
+            Ui.Find<TextBox>(_pane, "tbQuestionQuality").Text = count;
+            Ui.Find<TextBox>(_pane, "tbQuestionOptionQuality").Text = "4";
+            Ui.Find<TextBox>(_pane, "tbStartQuestionID").Text = "1";
+            foreach (string box in new[] { "cbDifficulty", "cbImportant", "cbKnowLedgePoint", "cbSectionDirectory" })
+                Ui.Find<CheckBox>(_pane, box).Checked = false;
+            Ui.Find<CheckBox>(_pane, "cbAnswer").Checked = true;
+            Ui.Find<CheckBox>(_pane, "cbAnswerDiscribe").Checked = true;
+            Ui.Find<Button>(_pane, "btnCreateQuestion").PerformClick();
+        }
+
+        private bool creating()
+        {
+            return (bool)typeof(CreateExamination).GetField("_creating", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_pane);
+        }
+
+        [Fact]
+        public void GeneratedQuestionsAreWrittenAndRecognised()
+        {
+            generate("2");
+            Ui.PumpUntil(() => _doc.Text.Contains("2.") && !creating());
+            string question = "{0}.    此处输入题干。\rA.\rB.\rC.\rD.\r答案：  A  \r解析：    \r";
+            Assert.Equal("试题区域唯一标签：WD试题域\r【单选题】\r" + string.Format(question, 1) + string.Format(question, 2) + "\r", _doc.Text);
+            Assert.Equal("3", Ui.Find<TextBox>(_pane, "tbStartQuestionID").Text);
+
+            Ui.Find<Button>(_pane, "btnParse").PerformClick();
+            TreeView tree = Ui.Find<TreeView>(_pane, "tvQuestions");
+            Assert.Equal("单选题", tree.Nodes.Cast<TreeNode>().Single().Text);
+            Assert.Equal(new[] { "1.    此处输入题干。", "2.    此处输入题干。" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            Assert.Equal("检查通过（点击查看详情）", Ui.Find<Label>(_pane, "lbCheckResult").Text);
+        }
+
+        [Fact]
+        public void PastedLinesAreTagged()
+        {
+            object end = _doc.Text.Length - 1;
+            _doc.Range(ref end, ref end).InsertBefore("3.一道粘贴的题\rB");
+            select("B");
+            Ui.Find<Button>(_pane, "btnInsertQuestionAnswer").PerformClick();
+            select("3.");
+            Ui.Find<Button>(_pane, "btnInsertQuestionTitle").PerformClick();
+            Assert.Equal("{题目}[3].一道粘贴的题\r{答案}答案：B\r", _doc.Text);
+            Assert.Empty(_ui.Messages);
+        }
+
+        private void select(string text)
+        {
+            object at = _doc.Text.IndexOf(text);
+            _doc.Range(ref at, ref at).Select();
+        }
+
+        [Fact]
+        public void ZeroOrEmptyCountIsRefused()
+        {
+            generate("0");
+            generate("");
+            Ui.PumpUntil(() => _ui.Messages.Count == 2, 5000);
+            Assert.Contains("每次生成试题的数量应在0到50题以内！", _ui.Messages[0]);
+            Assert.Contains("试题数量应为数字！", _ui.Messages[1]);
+            Assert.Equal("\r", _doc.Text);
+        }
+    }
+}
