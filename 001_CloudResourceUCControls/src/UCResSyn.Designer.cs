@@ -666,8 +666,8 @@ namespace CloudResource.UCControls
         private NORNELOR.Controls.WinControls.TextBoxEx tbxMyResSearch;
         private NORNELOR.Controls.WinControls.ButtonEx btnMySearch;
         private System.Windows.Forms.Panel pnlTab2Main;
-        public System.Collections.ObjectModel.ObservableCollection<Source.CustomResResult> m_CustomResResultList = new System.Collections.ObjectModel.ObservableCollection<Source.CustomResResult>();
-        public System.Collections.ObjectModel.ObservableCollection<Source.CustomResResult> m_CustomResMyResultList = new System.Collections.ObjectModel.ObservableCollection<Source.CustomResResult>();
+        public System.Collections.ObjectModel.ObservableCollection<NORNELOR.WordImport.Source.CustomResResult> m_CustomResResultList = new System.Collections.ObjectModel.ObservableCollection<NORNELOR.WordImport.Source.CustomResResult>();
+        public System.Collections.ObjectModel.ObservableCollection<NORNELOR.WordImport.Source.CustomResResult> m_CustomResMyResultList = new System.Collections.ObjectModel.ObservableCollection<NORNELOR.WordImport.Source.CustomResResult>();
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.TabPage tabPage1;
         private System.Windows.Forms.TreeView tvwDirectory;
@@ -681,11 +681,11 @@ namespace CloudResource.UCControls
         #region ChildMethod 子方法
 
         private delegate void AddNodeChild_Invoke(string id, System.Windows.Forms.TreeNode node);
-        private delegate Entity.JsResResult GetResResultById_Invoke(string id);
-        private delegate Entity.JsResourceType GetResTypeById_Invoke(string id);
+        private delegate NORNELOR.Entity.JsResResult GetResResultById_Invoke(string id);
+        private delegate NORNELOR.Entity.JsResourceType GetResTypeById_Invoke(string id);
         private delegate void GetResoureChild_Invoke(string id, System.Windows.Forms.TreeView tvwRes);
-        private delegate Entity.JsResResultMy GetResMyInvoke(string keyword, string zylm, string mtlx, string xd, string nj, string km, string zjml, string pageindex, string itemsbypage);
-        private delegate Entity.JsResResultSync GetResSyncInvoke(string keyword, string cat, string mediatype, string zjmlid, string sort, string ifdesc, string pageindex, string itemsbypage);
+        private delegate NORNELOR.Entity.JsResResultMy GetResMyInvoke(string keyword, string zylm, string mtlx, string xd, string nj, string km, string zjml, string pageindex, string itemsbypage);
+        private delegate NORNELOR.Entity.JsResResultSync GetResSyncInvoke(string keyword, string cat, string mediatype, string zjmlid, string sort, string ifdesc, string pageindex, string itemsbypage);
         private delegate void GetResoureType_Invoke(string id, System.Windows.Forms.ComboBox cbxResType);
         private delegate void GetIssuerChild_Invoke(string studysection, string grade, string subject, System.Windows.Forms.ComboBox combox);
         private delegate void GetMediaType_Invoke(System.Windows.Forms.ComboBox cbxTB, System.Windows.Forms.ComboBox cbxWD);

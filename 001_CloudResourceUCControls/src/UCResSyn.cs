@@ -5,8 +5,10 @@ using NORNELOR.Utils.Config;
 using NORNELOR.Utils.Common;
 using NORNELOR.Tools;
 using IAddin.OfficeOperate;
-using CloudResource.Entity;
-using CloudResource.Source;
+using NORNELOR.Entity;
+using NORNELOR.WordImport.Source;
+using NORNELOR.WordImport.DAL;
+using DocxParse.common;
 using System.Threading;
 
 
@@ -40,7 +42,7 @@ namespace CloudResource.UCControls
         /// <summary>
         /// 资源范围
         /// </summary>
-        string m_synccatid = GlobalResource.BasicFrontBackUpResourceId;
+        string m_synccatid = GlobalPaper.BasicFrontBackUpResourceId;
         /// <summary>
         /// 媒体类型
         /// </summary>
@@ -165,7 +167,7 @@ namespace CloudResource.UCControls
         /// </summary>
         private void InitVesionLoad()
         {
-            BeginInvoke(new GetIssuerChild_Invoke(resSynBLL.GetIssuerChild), GlobalResource.StudySectioinId, string.Empty, GlobalResource.SubjectId, cbxVersion);
+            BeginInvoke(new GetIssuerChild_Invoke(resSynBLL.GetIssuerChild), GlobalPaper.StudySectioinId, string.Empty, GlobalPaper.SubjectId, cbxVersion);
         }
         /// <summary>
         /// 给媒体类型列表赋值
@@ -177,12 +179,12 @@ namespace CloudResource.UCControls
         private void InitBasicTypeLoad()
         {
            
-            BeginInvoke(new GetResoureType_Invoke(resSynBLL.GetBacicResoureIDChild), GlobalResource.BasicResId, cbxWDType);
+            BeginInvoke(new GetResoureType_Invoke(resSynBLL.GetBacicResoureIDChild), GlobalPaper.BasicResId, cbxWDType);
         }
 
         private void InitFrontBasicTypeLoad()
         {
-            BeginInvoke(new GetResoureType_Invoke(resSynBLL.GetBacicResoureIDFrontChild), GlobalResource.BasicFrontResId, cbxTBType);
+            BeginInvoke(new GetResoureType_Invoke(resSynBLL.GetBacicResoureIDFrontChild), GlobalPaper.BasicFrontResId, cbxTBType);
         }
 
         #endregion
@@ -194,7 +196,7 @@ namespace CloudResource.UCControls
             {
                 if (node.ImageIndex == 1)
                 {
-                    Entity.Directory directoryInfo = e.Node.Tag as Entity.Directory;
+                    NORNELOR.Entity.Directory directoryInfo = e.Node.Tag as NORNELOR.Entity.Directory;
                     if (directoryInfo != null)
                     {
                         this.tabConMain.SelectedIndex = 1;
@@ -214,7 +216,7 @@ namespace CloudResource.UCControls
                 {
                     if (node.Level == 0)
                     {
-                        Entity.Version dicVersionInfo = node.Tag as Entity.Version;
+                        NORNELOR.Entity.Version dicVersionInfo = node.Tag as NORNELOR.Entity.Version;
                         // BeginInvoke posts the load, so the children are added only after this
                         // handler returns.
                         BeginInvoke(new AddNodeChild_Invoke(resSynBLL.GetDirectoryChild), dicVersionInfo.id, node);
@@ -222,7 +224,7 @@ namespace CloudResource.UCControls
                     }
                     else
                     {
-                        Entity.Directory directoryInfo = node.Tag as Entity.Directory;
+                        NORNELOR.Entity.Directory directoryInfo = node.Tag as NORNELOR.Entity.Directory;
                         BeginInvoke(new AddNodeChild_Invoke(resSynBLL.GetDirectoryChild), directoryInfo.id, node);
                         this.m_zjml = directoryInfo.id;
                     }
@@ -378,12 +380,12 @@ namespace CloudResource.UCControls
                 tbxMyResSearch.Text.Trim(),
                 m_zylmMy,
                 m_mtlxMy,
-                GlobalResource.StudySectioinId,
-                GlobalResource.GradeId,
-                GlobalResource.SubjectId,
+                GlobalPaper.StudySectioinId,
+                GlobalPaper.GradeId,
+                GlobalPaper.SubjectId,
                 m_zjml,
                 index.ToString(), 
-                GlobalResource.MyResPageSize.ToString(), 
+                GlobalPaper.MyResPageSize.ToString(), 
                 new AsyncCallback(AsyncCallbackGetResMyInfo), 
                 getResHandler);
         }
@@ -402,7 +404,7 @@ namespace CloudResource.UCControls
                 if (jsResResultMy != null && jsResResultMy.content!=null && jsResResultMy.content.Count>1 && jsResResultMy.content[1].records.Count > 0)
                 {
                     
-                    pageCtrMyRes.PageSize = GlobalResource.MyResPageSize;
+                    pageCtrMyRes.PageSize = GlobalPaper.MyResPageSize;
                     pageCtrMyRes.PageIndex = jsResResultMy.content[0].curpage;
                     this.pageCtrMyRes.DrawControl(jsResResultMy.content[0].totalcount);
                     cfMyRes.AddResultMyChild(jsResResultMy);
@@ -445,7 +447,7 @@ namespace CloudResource.UCControls
                 this.m_synccatid = selectItem.ID;
                 return;
             }
-            this.m_synccatid = GlobalResource.BasicFrontBackUpResourceId;
+            this.m_synccatid = GlobalPaper.BasicFrontBackUpResourceId;
         }
         /// <summary>
         /// 媒体类型改变事件
@@ -487,7 +489,7 @@ namespace CloudResource.UCControls
             getSyncResHandler = new GetResSyncInvoke(resSynBLL.GetResSyncByInfo);//开始异步调用
             AsyncCallback gridCallBack = new AsyncCallback(AsyncCallbackGetResSyncInfo);//gridCallBack 是回调方法的引用 
 
-            // The sync search also sends GlobalResource.MyResPageSize as the page size, so both
+            // The sync search also sends GlobalPaper.MyResPageSize as the page size, so both
             // tabs page the same way.
             getSyncResHandler.BeginInvoke(
                 tbxSyncResSearch.Text.Trim(),
@@ -497,7 +499,7 @@ namespace CloudResource.UCControls
                 m_syncsort,
                 m_syncifdesc,
                 index.ToString(), 
-                GlobalResource.MyResPageSize.ToString(), 
+                GlobalPaper.MyResPageSize.ToString(), 
                 new AsyncCallback(AsyncCallbackGetResSyncInfo), 
                 getSyncResHandler);
         }
@@ -519,14 +521,14 @@ namespace CloudResource.UCControls
             // in content[0], and the total is read from totalrow.
             if (resResultListTBSC != null && resResultListTBSC.content != null && resResultListTBSC.content.Count > 0 && resResultListTBSC.content[0].records.Count > 0)
             {
-                pageCtrSyncRes.PageSize = GlobalResource.MyResPageSize;
+                pageCtrSyncRes.PageSize = GlobalPaper.MyResPageSize;
                 pageCtrSyncRes.PageIndex = resResultListTBSC.content[0].curpage;
                 this.pageCtrSyncRes.DrawControl(resResultListTBSC.content[0].totalrow);
                 cfSynchronRes.AddResultSyncChild(resResultListTBSC);
             }
             else
             {
-                pageCtrSyncRes.PageSize = GlobalResource.MyResPageSize;
+                pageCtrSyncRes.PageSize = GlobalPaper.MyResPageSize;
                 pageCtrSyncRes.PageIndex = 0;
                 this.pageCtrSyncRes.DrawControl(0);
                 MessageBox.Show("未搜索到匹配的资源！", "资源搜索", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

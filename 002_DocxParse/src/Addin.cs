@@ -4,7 +4,6 @@ using Microsoft.Office.Interop.Word;
 using DocxParse.common;
 using Newtonsoft.Json;
 using System.IO;
-using NORNELOR.Utils.Data;
 using System.Windows.Forms;
 using IAddin;
 namespace DocxParse

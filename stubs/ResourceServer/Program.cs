@@ -263,7 +263,7 @@ namespace ResourceServer
 
         private class stxxb { public int? id { get; set; } public string sttg { get; set; } public string xd { get; set; } public string km { get; set; } public string nj { get; set; } public string jcmlid { get; set; } }
         private class twfile { public string id { get; set; } public string wjnr { get; set; } }
-        private class zlb { public string zymc { get; set; } public string zylm { get; set; } public string zygs { get; set; } }
+        private class zlb { public int id { get; set; } public string zymc { get; set; } public string zylm { get; set; } public string zygs { get; set; } }
         private class zl_cb { public string xd { get; set; } public string nj { get; set; } public string km { get; set; } public long jcmlid { get; set; } }
 
         private static object saveQuestions(string folder)
@@ -299,13 +299,16 @@ namespace ResourceServer
             {
                 return new { result = "fail", errors = "上传包中没有试卷" };
             }
+            // The package's database keeps every paper recorded on that machine: the newest row is this upload.
             using (SQLiteConnection c = new SQLiteConnection(db))
             {
-                foreach (zlb z in c.Query<zlb>("select * from t_zyzx_zlb"))
+                zlb z = c.Query<zlb>("select * from t_zyzx_zlb order by id desc limit 1").FirstOrDefault();
+                if (z == null)
                 {
-                    zl_cb cb = c.Query<zl_cb>("select * from t_zyzx_zl_cb").FirstOrDefault() ?? new zl_cb();
-                    addMine("paper", z.zymc, z.zygs, z.zylm, cb.jcmlid == 0 ? "" : cb.jcmlid.ToString(), cb.xd, cb.nj, cb.km, relative(document));
+                    return new { result = "fail", errors = "上传包中没有试卷信息" };
                 }
+                zl_cb cb = c.Query<zl_cb>("select * from t_zyzx_zl_cb where zlid = ?", z.id).FirstOrDefault() ?? new zl_cb();
+                addMine("paper", z.zymc, z.zygs, z.zylm, cb.jcmlid == 0 ? "" : cb.jcmlid.ToString(), cb.xd, cb.nj, cb.km, relative(document));
             }
             return new { result = "success", errors = "" };
         }

@@ -7,26 +7,20 @@ using System.Windows.Forms;
 using System.Collections.ObjectModel;
 
 using IAddin.OfficeOperate;
-using IAddin.commonUtil;
 
 using CloudResource.WPFControls;
-using CloudResource.WPFControls.ViewModels;
 
 using NORNELOR.Tools;
-using NORNELOR.Forms;
 using NORNELOR.Utils;
 using NORNELOR.Entity;
-using NORNELOR.Resource;
 using NORNELOR.Controls;
 using NORNELOR.Utils.Common;
 using NORNELOR.Utils.Config;
 using NORNELOR.Controls.WinControls;
 
-using NornelorWordImport.Source;
 using NORNELOR.WordImport.Source;
 using NORNELOR.WordImport.DAL;
 
-using DocxParse.business;
 using DocxParse.common;
 
 namespace DocxParse.controls
