@@ -31,7 +31,6 @@ namespace CloudResource.UCControls
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UCResSyn));
             this.tabPage3 = new System.Windows.Forms.TabPage();
             this.pnlTab2Main = new System.Windows.Forms.Panel();
             this.ehMyRes = new System.Windows.Forms.Integration.ElementHost();
@@ -577,7 +576,8 @@ namespace CloudResource.UCControls
             // 
             // tvwImage
             // 
-            this.tvwImage.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("tvwImage.ImageStream")));
+            this.tvwImage.Images.Add(new System.Drawing.Bitmap(16, 16));
+            this.tvwImage.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.tvwImage.TransparentColor = System.Drawing.Color.Transparent;
             this.tvwImage.Images.SetKeyName(0, "file.png");
             this.tvwImage.Images.SetKeyName(1, "content.png");

@@ -1,4 +1,4 @@
-using System.Collections.Specialized;
+using System;
 using System.Configuration;
 using DocxParse.common;
 using IAddin;
@@ -20,14 +20,16 @@ namespace DocxParse
         public void Startup(Microsoft.Office.Interop.Word.Application application, CustomTaskPaneCollection taskPanes)
         {
             OfficeCache.WordApplication = application;
-            NameValueCollection settings = ConfigurationManager.AppSettings;
-            OpenApiConfig.ServerName = settings["ApiServer"];
-            OpenApiConfig.ResourceCenterDownloadServerName = settings["DownloadServer"];
-            StageConfig.Stage = new AbstractAttribute { ID = settings["StageID"] };
-            StageConfig.Grade = new AbstractAttribute { ID = settings["GradeID"] };
-            StageConfig.Course = new AbstractAttribute { ID = settings["CourseID"] };
-            AppCache.QuestionTempDirPath = settings["QuestionTempDirPath"];
-            ComponentCache.Init(settings["Subject"]);
+            // The host program's configuration file, read by its path.
+            ExeConfigurationFileMap map = new ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile };
+            KeyValueConfigurationCollection settings = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None).AppSettings.Settings;
+            OpenApiConfig.ServerName = settings["ApiServer"].Value;
+            OpenApiConfig.ResourceCenterDownloadServerName = settings["DownloadServer"].Value;
+            StageConfig.Stage = new AbstractAttribute { ID = settings["StageID"].Value };
+            StageConfig.Grade = new AbstractAttribute { ID = settings["GradeID"].Value };
+            StageConfig.Course = new AbstractAttribute { ID = settings["CourseID"].Value };
+            AppCache.QuestionTempDirPath = settings["QuestionTempDirPath"].Value;
+            ComponentCache.Init(settings["Subject"].Value);
             new MarkupConfigFile().LoadTo(ComponentCache.Instance.SearchKey);
             Addin = new Addin { CustomTaskPanes = taskPanes };
         }

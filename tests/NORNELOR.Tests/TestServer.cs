@@ -9,9 +9,11 @@ namespace NORNELOR.Tests
     /// </summary>
     public static class TestServer
     {
-        // Read once: under Mono the settings can read empty after web requests have run.
-        private static readonly string ApiServer = ConfigurationManager.AppSettings["ApiServer"];
-        private static readonly string DownloadServer = ConfigurationManager.AppSettings["DownloadServer"];
+        // Read from the file: under Mono, ConfigurationManager.AppSettings can read empty in a test run.
+        private static readonly KeyValueConfigurationCollection Settings = ConfigurationManager.OpenMappedExeConfiguration(
+            new ExeConfigurationFileMap { ExeConfigFilename = System.AppDomain.CurrentDomain.SetupInformation.ConfigurationFile }, ConfigurationUserLevel.None).AppSettings.Settings;
+        private static readonly string ApiServer = Settings["ApiServer"].Value;
+        private static readonly string DownloadServer = Settings["DownloadServer"].Value;
 
         public static void Use()
         {

@@ -18,6 +18,11 @@ namespace NORNELOR.Tests
 
         public readonly List<string> Messages = new List<string>();
 
+        /// <summary>
+        /// Called on each tick with every other open form, such as a dialog the code under test shows modally.
+        /// </summary>
+        public Action<Form> OnForm;
+
         public Ui()
         {
             _timer.Tick += (s, e) =>
@@ -27,6 +32,13 @@ namespace NORNELOR.Tests
                     Messages.Add(string.Join(" ", form.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
                         .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(form) as string).Where(v => !string.IsNullOrEmpty(v))));
                     form.Close();
+                }
+                if (OnForm != null)
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !f.GetType().FullName.Contains("MessageBox")).ToList())
+                    {
+                        OnForm(form);
+                    }
                 }
             };
             _timer.Start();

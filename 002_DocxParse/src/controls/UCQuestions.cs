@@ -74,6 +74,10 @@ namespace DocxParse.controls
             // for them.
             System.Threading.Thread thread = new System.Threading.Thread(new System.Threading.ThreadStart(InitVesionLoad));
             thread.Start();
+            // The filter lists are loaded the same way.
+            new System.Threading.Thread(new System.Threading.ThreadStart(InitMediaTypeLoad)).Start();
+            new System.Threading.Thread(new System.Threading.ThreadStart(InitBasicTypeLoad)).Start();
+            new System.Threading.Thread(new System.Threading.ThreadStart(InitFrontBasicTypeLoad)).Start();
             if (_officeEditor == null)
             {
                 _officeEditor = new IAddin.OfficeOperate.OfficeEditor(this);
@@ -344,22 +348,28 @@ namespace DocxParse.controls
             this.cbxVersion.SelectedIndexChanged += new EventHandler(cbxVersion_SelectedIndexChanged);
             this.tvwDirectory.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(tvwDirectory_NodeMouseDoubleClick);
 
+            this.tbxSyncResSearch.KeyDown += new KeyEventHandler(tbxSyncResSearch_KeyDown);
             this.cbxPX.SelectedIndexChanged += new EventHandler(cbxPX_SelectedIndexChanged);
             this.cbxMediaTypeTB.SelectedIndexChanged += new EventHandler(cbxMediaTypeTB_SelectedIndexChanged);
             this.cbxTBType.SelectedIndexChanged += new EventHandler(cbxTBType_SelectedIndexChanged);
+            this.btnTBSearch.Click += new EventHandler(btnTBSearch_Click);
+            this.tbxMyResSearch.KeyDown += new KeyEventHandler(tbxWDResSearch_KeyDown);
             this.cbxMediaTypeWD.SelectedIndexChanged += new EventHandler(cbxMediaTypeWD_SelectedIndexChanged);
             this.cbxWDType.SelectedIndexChanged += new EventHandler(cbxWDType_SelectedIndexChanged);
+            this.btnMySearch.Click += new EventHandler(btnMySearch_Click);
 
             // Both pagers re-run their own search with the page the pager now shows.
             this.pageCtrMyRes.OnPageChanged += new EventHandler(pageCtrMyRes_OnPageChanged);
             this.pageCtrSyncRes.OnPageChanged += new EventHandler(pgControlSync_OnPageChanged);
+            this.pageCtrMyRes.OnGoToPageChanged += new PagerCtrl.delegateGoToPage(pageCtrMyRes_OnGoToPageChanged);
+            this.pageCtrSyncRes.OnGoToPageChanged += new PagerCtrl.delegateGoToPage(pageCtrSyncRes_OnGoToPageChanged);
         }
 
         private void cbxPX_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // Maps the displayed sort label to the server's sort key. Any unlisted text falls back
+            // Maps the chosen sort label to the server's sort key. Any unlisted text falls back
             // to "creatertime", the same as the initial field value.
-            switch (this.cbxPX.SelectedText)
+            switch (this.cbxPX.SelectedItem.ToString())
             {  
                 case "综合排序":
                     this.m_syncsort = "default";
