@@ -68,6 +68,11 @@ namespace NORNELOR.Tests
             Assert.Equal("单选题", tree.Nodes.Cast<TreeNode>().Single().Text);
             Assert.Equal(new[] { "1.    此处输入题干。", "2.    此处输入题干。" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal("检查通过（点击查看详情）", Ui.Find<Label>(_pane, "lbCheckResult").Text);
+
+            TestServer.Use();
+            Ui.Find<Button>(_pane, "btnUpload").PerformClick();
+            Ui.PumpUntil(() => _ui.Messages.Count > 0);
+            Assert.Contains("试题上传成功！", _ui.Messages.Single());
         }
 
         [Fact]

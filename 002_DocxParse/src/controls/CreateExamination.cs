@@ -212,8 +212,8 @@ namespace DocxParse.controls
             this._creater.QuestionTemplate.HasKnowLedgePoint = this.cbKnowLedgePoint.Checked;
             this._creater.QuestionTemplate.HasSectionDirectory = this.cbSectionDirectory.Checked;
             // The work runs on a pool thread through the delegate's BeginInvoke. Anything that
-            // touches pane controls or creates the progress form is posted back with
-            // this.BeginInvoke. _creating stays true until the final callback, so every guarded
+            // touches pane controls or creates the progress form is run on the UI thread with
+            // this.Invoke or this.BeginInvoke. _creating stays true until the final callback, so every guarded
             // button is ignored for the whole run.
             new Action(() =>
             {
