@@ -23,29 +23,34 @@ namespace NORNELOR.Tests
             "解析：4最大",
             "2.图中三角形的个数是（ ）[img]",
             "A.1", "B.2", "C.3", "D.4",
-            "二、填空题",
-            "3.1+1=______",
-            "三、判断题",
-            "4.0是自然数（ ）",
-            "四、简答题",
-            "5.已知函数f(x)=x+1",
+            "二、多选题",
+            "3.下列数中是偶数的是（ ）",
+            "A.1", "B.2", "C.3", "D.4",
+            "三、填空题",
+            "4.1+1=______",
+            "四、判断题",
+            "5.0是自然数（ ）",
+            "五、简答题",
+            "6.已知函数f(x)=x+1",
             "（1）求f（1）",
             "（2）求f（2）",
-            "五、综合题",
-            "6.阅读材料回答问题",
+            "六、综合题",
+            "7.阅读材料回答问题",
             "（1）材料中的数是几",
             "答案区域唯一标签：WD答案域",
             "一、单选题",
             "1.D",
             "2.B",
-            "二、填空题",
-            "3.2",
-            "三、判断题",
-            "4.√",
-            "四、简答题",
-            "5.（1）2（2）3",
-            "五、综合题",
-            "6.（1）5",
+            "二、多选题",
+            "3.BD",
+            "三、填空题",
+            "4.2",
+            "四、判断题",
+            "5.√",
+            "五、简答题",
+            "6.（1）2（2）3",
+            "六、综合题",
+            "7.（1）5",
         };
 
         internal static Examination Parse(string path)
@@ -69,7 +74,7 @@ namespace NORNELOR.Tests
             Assert.Empty(checker.Warning.Content);
 
             DataTable rows = ex.GetQuestions().Tables[0];
-            Assert.Equal(new[] { "1 单选题", "2 单选题", "3 填空题", "4 判断题", "5 简答题", "6 综合题", "1 简答题 6" },
+            Assert.Equal(new[] { "1 单选题", "2 单选题", "3 多选题", "4 填空题", "5 判断题", "6 简答题", "7 综合题", "1 简答题 7" },
                 rows.Rows.Cast<DataRow>().Select(r => (r["Tag"] + " " + r["QuestionType"] + " " + r["ParentID"]).Trim()));
 
             QuestionAbstract[] questions = ex.QuestionRegions.SelectMany(r => r.Questions).ToArray();
@@ -78,11 +83,13 @@ namespace NORNELOR.Tests
             Assert.Equal("D", first.Answer.OptionHTML);
             Assert.Equal("4最大", first.AnswerDiscribe);
             Assert.Equal("B", questions[1].Answer.OptionHTML);
-            Assert.Equal("2", questions[2].Answer.OptionHTML);
-            Assert.Contains("<input type=\"input\" id=\"qid3blank1\"", questions[2].TitleHTML);
-            Assert.Equal("√", questions[3].Answer.OptionHTML);
-            Assert.Equal("已知函数f(x)=x+1", questions[4].TitleHTML);
-            Assert.Equal("5", questions[6].Answer.OptionHTML);
+            Assert.Equal(new[] { "A=1", "B=2", "C=3", "D=4" }, ((QuestionMultiSelect)questions[2]).Options.Select(o => o.ID + "=" + o.Content));
+            Assert.Equal("BD", questions[2].Answer.OptionHTML);
+            Assert.Equal("2", questions[3].Answer.OptionHTML);
+            Assert.Contains("<input type=\"input\" id=\"qid4blank1\"", questions[3].TitleHTML);
+            Assert.Equal("√", questions[4].Answer.OptionHTML);
+            Assert.Equal("已知函数f(x)=x+1", questions[5].TitleHTML);
+            Assert.Equal("5", questions[7].Answer.OptionHTML);
 
             new ImageSnaper(ex.DocX) { SaveToFolderPath = dir }.Start();
             Assert.True(File.Exists(Path.Combine(dir, "img", "image1.png")));

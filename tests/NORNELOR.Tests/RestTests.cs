@@ -74,7 +74,7 @@ namespace NORNELOR.Tests
             UploadManager manager = new UploadManager();
             Assert.True(manager.Upload(exam), manager.Error);
 
-            Assert.Equal(6, BaseDAL.QueryTable<t_zyzx_stxxb>().Count);
+            Assert.Equal(7, BaseDAL.QueryTable<t_zyzx_stxxb>().Count);
             Assert.True(File.Exists(Path.Combine(exam.ZipSaveDirectory, exam.SaveID + ".zip")));
             JsResResultMy mine = _bll.GetResMyByInfo(title, "", "", "", "", "", "", "1", "10");
             Assert.Single(mine.content[1].records);
