@@ -174,6 +174,42 @@ namespace NORNELOR.WordImport.DocCreater
         /// <param name="currentQuestionID"></param>
         /// <returns></returns>
         /// <summary>
+        /// 各题型的生成：使用识别所用的标记模板，生成的"答案："等标题才能被识别
+        /// </summary>
+        protected QuestionAbstractCreater(SearchKey searchKey, QuestionAbstractTemplate questionTemplate)
+        {
+            SearchKey = searchKey;
+            QuestionTemplate = questionTemplate;
+            QuestionTemplate.MarkTemplate = searchKey.Markup;
+            InitOtherRegions();
+        }
+
+        /// <summary>
+        /// 一道题：题号和题干、addBody写入的行（如选项），再加答案等行；综合题中的小题只带答案、解析行
+        /// </summary>
+        protected IList<WordText> Compose(int currentQuestionID, bool forComplex, Action<IList<WordText>> addBody)
+        {
+            IList<WordText> words = new List<WordText>();
+            if (forComplex)
+                AddTitleForComplexParagraph(words, currentQuestionID);
+            else
+                AddTitleParagraph(words, currentQuestionID);
+            words.Add(new WordText() { IsWarp = true });
+            if (addBody != null)
+                addBody(words);
+            if (forComplex)
+            {
+                AddAnswer(words);
+                AddAnswerDiscribe(words);
+            }
+            else
+            {
+                AddOtherRegions(words);
+            }
+            return words;
+        }
+
+        /// <summary>
         /// 选项行，如"A."，选项与分隔符的样式取自SearchKey
         /// </summary>
         protected void AddOptions(IList<WordText> words, OptionType optionType, int optionCount)

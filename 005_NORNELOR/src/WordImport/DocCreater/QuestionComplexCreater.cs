@@ -14,11 +14,8 @@ namespace NORNELOR.WordImport.DocCreater
         private IList<KeyValuePair<QuestionAbstractCreater, int>> _subCreaters = new List<KeyValuePair<QuestionAbstractCreater, int>>();
 
         public QuestionComplexCreater(SearchKey searchKey, int selectCount, int multiSelectCount, int fillCount, int judgeCount, int explainCount)
+            : base(searchKey, new QuestionComplexTemplate())
         {
-            SearchKey = searchKey;
-            QuestionTemplate = new QuestionComplexTemplate();
-            QuestionTemplate.MarkTemplate = searchKey.Markup;
-            InitOtherRegions();
             OptionType optionType = searchKey.SelectOptionConfig.Current.Type;
             addSub(new QuestionSelectCreater(searchKey, optionType, SubOptionCount), selectCount);
             addSub(new QuestionMutilSelectCreater(searchKey, optionType, SubOptionCount), multiSelectCount);
@@ -60,10 +57,7 @@ namespace NORNELOR.WordImport.DocCreater
 
         public override IList<WordText> GetSingleForComplex(int currentQuestionID)
         {
-            IList<WordText> words = new List<WordText>();
-            AddTitleForComplexParagraph(words, currentQuestionID);
-            words.Add(new WordText() { IsWarp = true });
-            return words;
+            return Compose(currentQuestionID, true, null);
         }
     }
 }

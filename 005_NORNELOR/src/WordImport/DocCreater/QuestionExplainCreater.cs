@@ -12,47 +12,32 @@ namespace NORNELOR.WordImport.DocCreater
         private OptionType _subType;
         private int _subCount;
 
-        public QuestionExplainCreater(SearchKey searchKey, OptionType subType, int subCount)
+        public QuestionExplainCreater(SearchKey searchKey, OptionType subType, int subCount) : base(searchKey, new QuestionExplainTemplate())
         {
-            SearchKey = searchKey;
             _subType = subType;
             _subCount = subCount;
-            QuestionTemplate = new QuestionExplainTemplate();
-            // 与识别使用同一标记模板，生成的"答案："等标题才能被识别
-            QuestionTemplate.MarkTemplate = searchKey.Markup;
-            InitOtherRegions();
         }
 
         public override IList<WordText> GetSingle(int currentQuestionID)
         {
-            IList<WordText> words = new List<WordText>();
-            AddTitleParagraph(words, currentQuestionID);
-            words.Add(new WordText() { IsWarp = true });
-            AddSubQuestions(words);
-            AddOtherRegions(words);
-            return words;
+            return Compose(currentQuestionID, false, addSubQuestions);
+        }
+
+        public override IList<WordText> GetSingleForComplex(int currentQuestionID)
+        {
+            return Compose(currentQuestionID, true, null);
         }
 
         /// <summary>
         /// 小题行：（1）（2）...
         /// </summary>
-        private void AddSubQuestions(IList<WordText> words)
+        private void addSubQuestions(IList<WordText> words)
         {
             foreach (string sub in SelectOptionType.GetAllOptions(_subType, _subCount))
             {
                 words.Add(new WordText() { Text = string.Format("（{0}）", sub) });
                 words.Add(new WordText() { IsWarp = true });
             }
-        }
-
-        public override IList<WordText> GetSingleForComplex(int currentQuestionID)
-        {
-            IList<WordText> words = new List<WordText>();
-            AddTitleForComplexParagraph(words, currentQuestionID);
-            words.Add(new WordText() { IsWarp = true });
-            AddAnswer(words);
-            AddAnswerDiscribe(words);
-            return words;
         }
     }
 }

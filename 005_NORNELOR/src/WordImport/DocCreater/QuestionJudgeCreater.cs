@@ -9,32 +9,18 @@ namespace NORNELOR.WordImport.DocCreater
     /// </summary>
     public class QuestionJudgeCreater : QuestionAbstractCreater
     {
-        public QuestionJudgeCreater(SearchKey searchKey)
+        public QuestionJudgeCreater(SearchKey searchKey) : base(searchKey, new QuestionJudgeTemplate())
         {
-            SearchKey = searchKey;
-            QuestionTemplate = new QuestionJudgeTemplate();
-            // 与识别使用同一标记模板，生成的"答案："等标题才能被识别
-            QuestionTemplate.MarkTemplate = searchKey.Markup;
-            InitOtherRegions();
         }
 
         public override IList<WordText> GetSingle(int currentQuestionID)
         {
-            IList<WordText> words = new List<WordText>();
-            AddTitleParagraph(words, currentQuestionID);
-            words.Add(new WordText() { IsWarp = true });
-            AddOtherRegions(words);
-            return words;
+            return Compose(currentQuestionID, false, null);
         }
 
         public override IList<WordText> GetSingleForComplex(int currentQuestionID)
         {
-            IList<WordText> words = new List<WordText>();
-            AddTitleForComplexParagraph(words, currentQuestionID);
-            words.Add(new WordText() { IsWarp = true });
-            AddAnswer(words);
-            AddAnswerDiscribe(words);
-            return words;
+            return Compose(currentQuestionID, true, null);
         }
     }
 }
