@@ -336,8 +336,8 @@ namespace NORNELOR.WordImport.DocParse.Entities
             // The second character of DisplayType is used as the separator.
             string newCharater = finder.SearchKey.SelectOptionConfig.Current.DisplayType.Substring(1, 1);
             bool right = false;
-            // Assumes the text has at least three characters. Shorter option lines throw.
-            string chars = currentText.Substring(0, 3);
+            // A line shorter than three characters, such as a bare "D.", is no answer line.
+            string chars = currentText.Length >= 3 ? currentText.Substring(0, 3) : currentText;
             if (chars == Markup.Template.AnswerContentTitle)
             {
                 right = true;
