@@ -88,6 +88,39 @@ namespace NORNELOR.Tests
             Assert.Empty(_ui.Messages);
         }
 
+        [Fact]
+        public void ChapterAndKnowledgePointArePickedFromTheServer()
+        {
+            TestServer.Use();
+            object end = _doc.Text.Length - 1;
+            _doc.Range(ref end, ref end).InsertBefore("知识点：  \r章节目录：  ");
+            _ui.OnForm = form =>
+            {
+                if (!form.Visible || !(form is DocxParse.frm.FmSectionDirectory || form is DocxParse.frm.FmKnowledgePoint))
+                    return;
+                TreeView tree = form.Controls.Find("tvwDirectory", true).Concat(form.Controls.Find("tvwKnowledgePoint", true)).Cast<TreeView>().Single();
+                if (form is DocxParse.frm.FmSectionDirectory)
+                {
+                    ComboBox versions = Ui.Find<ComboBox>(form, "cbxVersion");
+                    versions.SelectedItem = versions.Items.Cast<NORNELOR.Entity.ComBoxItem>().Single(i => i.ID == "1");
+                    TreeNode book = tree.Nodes[0];
+                    form.GetType().GetMethod("tvwDirectory_NodeMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(form, new object[] { tree, new TreeNodeMouseClickEventArgs(book, MouseButtons.Left, 2, 0, 0) });
+                    tree.SelectedNode = book.Nodes[0].Nodes[1];
+                }
+                else
+                {
+                    tree.SelectedNode = tree.Nodes[0].Nodes[1];
+                }
+                form.BeginInvoke(new Action(Ui.Find<Button>(form, "btnOK").PerformClick));
+            };
+            select("知识点");
+            Ui.Find<Button>(_pane, "btnInsertKnowledgePoint").PerformClick();
+            select("章节目录");
+            Ui.Find<Button>(_pane, "btnInsertSectionDirectory").PerformClick();
+            Assert.Equal("知识点： 【集合间的基本关系，5012】； \r章节目录： 【1.2 函数及其表示，10，1112，1，11】； \r", _doc.Text);
+        }
+
         private void select(string text)
         {
             object at = _doc.Text.IndexOf(text);
