@@ -13,9 +13,16 @@ using Xunit;
 
 namespace NORNELOR.Tests
 {
-    public class RestTests
+    public class RestTests : IDisposable
     {
         private readonly RestResSynBLL _bll = new RestResSynBLL();
+        // Closes the message box that the edition list shows when the server cannot be reached.
+        private readonly Ui _ui = new Ui();
+
+        public void Dispose()
+        {
+            _ui.Dispose();
+        }
 
         public RestTests()
         {

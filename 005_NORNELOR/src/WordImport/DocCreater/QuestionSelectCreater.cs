@@ -12,7 +12,16 @@ namespace NORNELOR.WordImport.DocCreater
         private OptionType _optionType;
         private int _optionCount;
 
-        public QuestionSelectCreater(SearchKey searchKey, OptionType optionType, int optionCount) : base(searchKey, new QuestionSelectTemplate())
+        public QuestionSelectCreater(SearchKey searchKey, OptionType optionType, int optionCount)
+            : this(searchKey, optionType, optionCount, new QuestionSelectTemplate())
+        {
+        }
+
+        /// <summary>
+        /// 选择题（单选、多选）的生成，模板不同
+        /// </summary>
+        protected QuestionSelectCreater(SearchKey searchKey, OptionType optionType, int optionCount, QuestionAbstractTemplate template)
+            : base(searchKey, template)
         {
             _optionType = optionType;
             _optionCount = optionCount;
