@@ -87,6 +87,7 @@ namespace NORNELOR.Tests
             Assert.Single(mine.content[1].records);
 
             Examination second = prepare(Path.Combine(dir, "2"), "WD试题域", "判断题", "5.甲（ ）", "知识点：【集合的含义，5011】；", "WD答案域", "判断题", "5.√");
+            manager = new UploadManager();
             Assert.True(manager.Upload(second), manager.Error);
             Assert.Equal("1", BaseDAL.QueryTable<t_zyzx_stxxb>().Single().stda);
             t_zyzx_styzsdb point = BaseDAL.QueryTable<t_zyzx_styzsdb>().Single();
@@ -94,6 +95,7 @@ namespace NORNELOR.Tests
             Assert.Equal(1, point.stid);
 
             Examination empty = prepare(Path.Combine(dir, "3"), "WD试题域", "判断题", "WD答案域");
+            manager = new UploadManager();
             Assert.False(manager.Upload(empty));
             Assert.Contains("上传包中没有试题", manager.Error);
         }

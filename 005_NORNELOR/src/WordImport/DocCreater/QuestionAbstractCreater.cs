@@ -169,11 +169,6 @@ namespace NORNELOR.WordImport.DocCreater
         }
 
         /// <summary>
-        /// 获取单个
-        /// </summary>
-        /// <param name="currentQuestionID"></param>
-        /// <returns></returns>
-        /// <summary>
         /// 各题型的生成：使用识别所用的标记模板，生成的"答案："等标题才能被识别
         /// </summary>
         protected QuestionAbstractCreater(SearchKey searchKey, QuestionAbstractTemplate questionTemplate)
@@ -235,6 +230,11 @@ namespace NORNELOR.WordImport.DocCreater
             AddSectionDirectory(words);
         }
 
+        /// <summary>
+        /// 获取单个
+        /// </summary>
+        /// <param name="currentQuestionID"></param>
+        /// <returns></returns>
         public abstract IList<WordText> GetSingle( int currentQuestionID);
         /// <summary>
         /// 获取单个综合题中的小题

@@ -61,17 +61,37 @@ namespace NORNELOR.WordImport.Upload
         private IList<t_zyzx_tob_stxxb_qx> _t_zyzx_tob_stxxb_qx;
         private MarkupTemplate _markupTemplate = new MarkupTemplate();
 
-        /// <summary>
-        /// Every upload starts from empty lists, so rows of an earlier upload are not sent again.
-        /// </summary>
         private void initEntitys()
         {
-            _t_zyzx_stxxbs = new List<DAL.t_zyzx_stxxb>();
-            _t_zyzx_twfiles = new List<DAL.t_zyzx_twfile>();
-            _t_zyzx_stxtxxbs = new List<DAL.t_zyzx_stxtxxb>();
-            _t_zyzx_xxbs = new List<DAL.t_zyzx_xxb>();
-            _t_zyzx_styzsdbs = new List<DAL.t_zyzx_styzsdb>();
-            _t_zyzx_tob_stxxb_qx = new List<DAL.t_zyzx_tob_stxxb_qx>();
+            if (_t_zyzx_stxxbs == null)
+            {
+                _t_zyzx_stxxbs = new List<DAL.t_zyzx_stxxb>();
+            }
+
+            if (_t_zyzx_twfiles == null)
+            {
+                _t_zyzx_twfiles = new List<DAL.t_zyzx_twfile>();
+            }
+
+            if (_t_zyzx_stxtxxbs == null)
+            {
+                _t_zyzx_stxtxxbs = new List<DAL.t_zyzx_stxtxxb>();
+            }
+
+            if (_t_zyzx_xxbs == null)
+            {
+                _t_zyzx_xxbs = new List<DAL.t_zyzx_xxb>();
+            }
+
+            if (_t_zyzx_styzsdbs == null)
+            {
+                _t_zyzx_styzsdbs = new List<DAL.t_zyzx_styzsdb>();
+            }
+
+            if (_t_zyzx_tob_stxxb_qx == null)
+            {
+                _t_zyzx_tob_stxxb_qx = new List<DAL.t_zyzx_tob_stxxb_qx>();
+            }
         }
 
         /// <summary>
@@ -139,10 +159,6 @@ namespace NORNELOR.WordImport.Upload
                 _result = JsonConvert.DeserializeObject<List<UploadResponseJson>>(_json , _jSetting);
                 rp = new UploadResponseResult() { Json = _result };
                 rp.Valid(_json);
-                if (!rp.Success)
-                {
-                    Error = string.Format("试题上传失败，失败原因为{0}", UploadResponseResult.GetError(_json, rp, null));
-                }
                 return rp.Success;
 
             }

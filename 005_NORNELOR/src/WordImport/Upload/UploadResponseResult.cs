@@ -13,9 +13,16 @@ namespace NORNELOR.WordImport.Upload
 
         public bool Success { get; private set; }
 
+        /// <summary>
+        /// 按状态码判断结果，失败时抛出带服务端失败信息的异常
+        /// </summary>
         public void Valid(string json)
         {
             Success = Json != null && Json.Count > 0 && Json.All(j => j.code == "0");
+            if (!Success)
+            {
+                throw new Exception(GetError(json, this, null));
+            }
         }
 
         /// <summary>
