@@ -2,7 +2,8 @@
 // 127.0.0.1 at the port given on its command line and answers from its data folder (data/catalog.json, the
 // resource files and thumbnails): code tables, editions, textbooks, chapter and knowledge-point trees,
 // categories, and searches over question and paper resources, filtered, sorted and paged. Uploads (saveSt,
-// saveZl) are stored under data/uploads and what they hold is added to the "my" lists.
+// saveZl) are stored under data/uploads and what they hold is added to the "my" lists, each uploaded question
+// with a .docx of its stem and options.
 //   mono ResourceServer.exe <port> [data folder]
 using System;
 using System.Collections.Generic;
@@ -16,6 +17,7 @@ using System.Web;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using OfficeStandIn;
 using SQLite;
 
 namespace ResourceServer
@@ -123,8 +125,6 @@ namespace ResourceServer
                     return search(q, "paper", "sjnf", q["sjnf"]);
                 case "zyzx/client/downloadZl":
                     return envelope(rows("resources").Where(r => (string)r["id"] == q["id"]).Select(r => new { zydz = r["file"] }));
-                case "zyzx-client/officeapp/zy/nj":
-                    return envelope(new { });
                 case "zyzx/client/saveSt":
                     return saveQuestions(upload(request));
                 case "zyzx/client/saveZl":
@@ -200,9 +200,13 @@ namespace ResourceServer
             return list.Skip((pageIndex - 1) * size).Take(size).ToList();
         }
 
+        /// <summary>
+        /// A zjml that names no chapter (the panes send the category root until a chapter is picked) filters nothing.
+        /// </summary>
         private static object mine(NameValueCollection q, string kind, string field, string value)
         {
-            List<JObject> all = filter(q, kind, true, field, value, q["zylm"], q["zjml"]).ToList();
+            string chapter = rows("chapters").Any(c => (string)c["id"] == q["zjml"]) ? q["zjml"] : null;
+            List<JObject> all = filter(q, kind, true, field, value, q["zylm"], chapter).ToList();
             int index;
             IList<JObject> records = page(all, q, out index);
             return envelope(new object[]
@@ -263,6 +267,7 @@ namespace ResourceServer
 
         private class stxxb { public int? id { get; set; } public string sttg { get; set; } public string xd { get; set; } public string km { get; set; } public string nj { get; set; } public string jcmlid { get; set; } }
         private class twfile { public string id { get; set; } public string wjnr { get; set; } }
+        private class xxb { public int? stid { get; set; } public string xxxh { get; set; } public string xxnr { get; set; } }
         private class zlb { public int id { get; set; } public string zymc { get; set; } public string zylm { get; set; } public string zygs { get; set; } }
         private class zl_cb { public string xd { get; set; } public string nj { get; set; } public string km { get; set; } public long jcmlid { get; set; } }
 
@@ -271,22 +276,29 @@ namespace ResourceServer
             string db = Path.Combine(folder, "SKJL.db3");
             List<stxxb> questions = new List<stxxb>();
             Dictionary<string, string> texts = new Dictionary<string, string>();
+            List<xxb> options = new List<xxb>();
             if (File.Exists(db))
             {
                 using (SQLiteConnection c = new SQLiteConnection(db))
                 {
                     questions = c.Query<stxxb>("select * from t_zyzx_stxxb");
                     texts = c.Query<twfile>("select id, wjnr from t_zyzx_twfile").ToDictionary(t => t.id, t => t.wjnr);
+                    options = c.Query<xxb>("select stid, xxxh, xxnr from t_zyzx_xxb where stbs = '1' order by id");
                 }
             }
             if (questions.Count == 0)
             {
                 return new[] { new { code = "1", msg = "上传包中没有试题" } };
             }
+            Func<string, string> text = id => texts.ContainsKey(id ?? "") ? HttpUtility.HtmlDecode(Regex.Replace(texts[id], "<[^>]*>", "")) : "";
             foreach (stxxb s in questions)
             {
-                string title = texts.ContainsKey(s.sttg ?? "") ? Regex.Replace(texts[s.sttg], "<[^>]*>", "") : "";
-                addMine("question", title, "html", "", s.jcmlid ?? "", s.xd, s.nj, s.km, relative(folder) + ".zip");
+                // Each question is listed with a .docx of its own: the stem, then its options.
+                List<string> lines = new List<string> { text(s.sttg) };
+                lines.AddRange(options.Where(o => o.stid == s.id).Select(o => o.xxxh + "." + text(o.xxnr)));
+                string file = Path.Combine(folder, s.id + ".docx");
+                DocxPackage.Write(file, lines.Select(l => (IList<DocxPackage.Run>)new[] { new DocxPackage.Run { Text = l } }).ToList());
+                addMine("question", lines[0], "docx", "", s.jcmlid ?? "", s.xd, s.nj, s.km, relative(file));
             }
             return new[] { new { code = "0", msg = string.Format("保存成功，共{0}道试题", questions.Count) } };
         }

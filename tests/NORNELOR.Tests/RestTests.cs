@@ -66,7 +66,7 @@ namespace NORNELOR.Tests
             Assert.Equal(2, papers.content[0].curpage);
             Assert.Equal("高一上期中考试卷", papers.content[0].records.Single().zymc);
 
-            JsResResultMy myPapers = _bll.GetPaperMyByInfo("期末", "27759", "", "03", "10", "02", "", "1", "10");
+            JsResResultMy myPapers = _bll.GetPaperMyByInfo("期末", "25488", "", "03", "10", "02", "", "1", "10");
             Assert.Equal(1, myPapers.content[0].totalcount);
             Assert.Equal("files/p4.docx", myPapers.content[1].records.Single().zylj);
         }

@@ -501,8 +501,8 @@ namespace DocxParse.controls
 
         private void cfSynchronRes_ListItemMouseDoubleClickEvent(CustomResResult resResultSelect)
         {
-            // Insertion needs an existing local file at DownPath. Items not yet on disk are
-            // ignored on double-click.
+            // An item already on disk at DownPath is inserted at once; any other is downloaded on
+            // its own thread, and the progress handler inserts it when the download completes.
             if (resResultSelect != null && DirFile.IsExistFile(resResultSelect.DownPath))
             {
                 // Inserts at the current Word selection of the host application. Missing.Value
@@ -514,6 +514,17 @@ namespace DocxParse.controls
                 object link = Missing.Value;
                 object attachment = Missing.Value;
                 selection.InsertFile(fileName, ref range, ref confirmConversions, ref link, ref attachment);
+            }
+            else if (resResultSelect != null)
+            {
+                if (!string.IsNullOrEmpty(resResultSelect.DownUrl))
+                {
+                    new System.Threading.Thread(DownLoadFile).Start(resResultSelect);
+                }
+                else
+                {
+                    NORNELOR.Utils.Common.WDMessageBox.ShowError("对不起，试卷下载地址有错误！");
+                }
             }
         }
 
