@@ -1,6 +1,7 @@
 // Part of the Office host stand-in: a plain Word. A document is a list of characters, each with its colour,
 // boldness and, for an inline shape, the shape; paragraphs end with '\r'. Ranges are character offsets that
-// follow the edits. Documents open from and save to .docx (paragraphs of runs: text, colour, bold).
+// follow the edits. Documents open from and save to .docx (paragraphs of runs: text, colour, bold, and
+// inline pictures, which become picture shapes; players are not saved).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -98,7 +99,7 @@ namespace OfficeStandIn
         }
 
         /// <summary>
-        /// The text of each paragraph with its runs of colour and boldness.
+        /// The text of each paragraph with its runs of colour and boldness, and its pictures.
         /// </summary>
         public IList<IList<DocxPackage.Run>> Paragraphs()
         {
@@ -116,10 +117,14 @@ namespace OfficeStandIn
                     }
                     if (c.Shape != null)
                     {
+                        if (c.Shape.ProgID == null)
+                        {
+                            runs.Add(new DocxPackage.Run { Picture = c.Shape.Picture() });
+                        }
                         continue;
                     }
                     DocxPackage.Run last = runs.LastOrDefault();
-                    if (last != null && last.Color == c.Color && last.Bold == c.Bold)
+                    if (last != null && last.Picture == null && last.Color == c.Color && last.Bold == c.Bold)
                     {
                         last.Text += c.Ch;
                     }
@@ -193,7 +198,7 @@ namespace OfficeStandIn
             {
                 foreach (DocxPackage.Run run in paragraphs[i])
                 {
-                    at += Insert(at, run.Text, run.Color, run.Bold);
+                    at += run.Picture != null ? Insert(at, "\u0001", shape: new WordInlineShape(this, run.Picture)) : Insert(at, run.Text, run.Color, run.Bold);
                 }
                 if (i < paragraphs.Count - 1 || !atEnd)
                 {
@@ -454,6 +459,7 @@ namespace OfficeStandIn
     public class WordInlineShape : InlineShape, OLEFormat
     {
         private readonly WordDoc _doc;
+        private readonly DocxPackage.Picture _picture;
 
         internal WordInlineShape(WordDoc doc, string progID, string fileName, object player)
         {
@@ -461,6 +467,30 @@ namespace OfficeStandIn
             ProgID = progID;
             FileName = fileName;
             Object = player;
+        }
+
+        /// <summary>
+        /// A picture read from a document.
+        /// </summary>
+        internal WordInlineShape(WordDoc doc, DocxPackage.Picture picture) : this(doc, null, null, null)
+        {
+            _picture = picture;
+            Width = picture.Width;
+            Height = picture.Height;
+        }
+
+        /// <summary>
+        /// The picture at the shape's size: its bytes from the document it was read from, or from FileName.
+        /// </summary>
+        internal DocxPackage.Picture Picture()
+        {
+            return new DocxPackage.Picture
+            {
+                Bytes = _picture != null ? _picture.Bytes : System.IO.File.ReadAllBytes(FileName),
+                Extension = _picture != null ? _picture.Extension : System.IO.Path.GetExtension(FileName),
+                Width = Width,
+                Height = Height,
+            };
         }
 
         /// <summary>
