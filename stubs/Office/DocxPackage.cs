@@ -184,7 +184,7 @@ namespace OfficeStandIn
                 new XElement(WP + "extent", new XAttribute("cx", cx), new XAttribute("cy", cy)),
                 new XElement(WP + "docPr", new XAttribute("id", n), new XAttribute("name", "Picture " + n)),
                 new XElement(A + "graphic", new XElement(A + "graphicData", new XAttribute("uri", PIC.NamespaceName), new XElement(PIC + "pic",
-                    new XElement(PIC + "nvPicPr", new XElement(PIC + "cNvPr", new XAttribute("id", n), new XAttribute("name", mediaName(picture, n - 1).Substring(6))), new XElement(PIC + "cNvPicPr")),
+                    new XElement(PIC + "nvPicPr", new XElement(PIC + "cNvPr", new XAttribute("id", n), new XAttribute("name", Path.GetFileName(mediaName(picture, n - 1)))), new XElement(PIC + "cNvPicPr")),
                     new XElement(PIC + "blipFill", new XElement(A + "blip", new XAttribute(R + "embed", "rIdImg" + n)), new XElement(A + "stretch", new XElement(A + "fillRect"))),
                     new XElement(PIC + "spPr", new XElement(A + "xfrm", new XElement(A + "off", new XAttribute("x", 0), new XAttribute("y", 0)), new XElement(A + "ext", new XAttribute("cx", cx), new XAttribute("cy", cy))),
                         new XElement(A + "prstGeom", new XAttribute("prst", "rect"), new XElement(A + "avLst")))))))));
