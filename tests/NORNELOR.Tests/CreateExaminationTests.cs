@@ -79,12 +79,14 @@ namespace NORNELOR.Tests
         public void PastedLinesAreTagged()
         {
             object end = _doc.Text.Length - 1;
-            _doc.Range(ref end, ref end).InsertBefore("3.一道粘贴的题\rB");
+            _doc.Range(ref end, ref end).InsertBefore("3.一道粘贴的题\rB\r\t\u30004.缩进的题");
             select("B");
             Ui.Find<Button>(_pane, "btnInsertQuestionAnswer").PerformClick();
             select("3.");
             Ui.Find<Button>(_pane, "btnInsertQuestionTitle").PerformClick();
-            Assert.Equal("{题目}[3].一道粘贴的题\r{答案}答案：B\r", _doc.Text);
+            select("4.");
+            Ui.Find<Button>(_pane, "btnInsertQuestionTitle").PerformClick();
+            Assert.Equal("{题目}[3].一道粘贴的题\r{答案}答案：B\r{题目}[4].缩进的题\r", _doc.Text);
             Assert.Empty(_ui.Messages);
         }
 

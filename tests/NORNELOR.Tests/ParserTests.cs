@@ -99,10 +99,40 @@ namespace NORNELOR.Tests
         [Fact]
         public void SubQuestionBracketsAreNumberedOnce()
         {
-            string path = TestDocx.Write(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".docx"), "（1）求f（x）", "1、甲、乙");
+            string path = TestDocx.Write(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".docx"), "（1）求f（x）", "1、甲、乙", "(2)求f（x）");
             DocX docx = DocX.Load(path);
             DocParser.FormattingDocx(docx, new NORNELOR.WordImport.Config.TitleTypeConfig().CurrentTitleMode, new FormatRule_Standard());
-            Assert.Equal(new[] { "（1）.求f（x）", "1.甲、乙" }, docx.Paragraphs.Select(p => p.Text));
+            Assert.Equal(new[] { "（1）.求f（x）", "1.甲、乙", "(2).求f（x）" }, docx.Paragraphs.Select(p => p.Text));
+
+            docx = DocX.Load(TestDocx.Write(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".docx"), "1.甲、乙"));
+            DocParser.FormattingDocx(docx, new NORNELOR.WordImport.Config.TitleTypeConfig().Get("3"), new FormatRule_Standard());
+            Assert.Equal("1、甲、乙", docx.Paragraphs.Single().Text);
+        }
+
+        [Fact]
+        public void HeadingOpensTheTypeItStartsWith()
+        {
+            Examination ex = Parse(TestDocx.Write(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".docx"),
+                "WD试题域", "单选题（与多选题不同）", "1.甲", "A.1", "B.2", "多选题（与单选题不同）", "2.乙", "A.1", "B.2"));
+            Assert.Equal(new[] { typeof(QuestionSelectRegion), typeof(QuestionMultiSelectRegion) }, ex.QuestionRegions.Select(r => r.GetType()));
+        }
+
+        [Fact]
+        public void CompositeQuestionsKeepTheirOwnTypesAndAnswers()
+        {
+            string dir = Path.GetTempPath();
+            Examination answers = Parse(TestDocx.Write(Path.Combine(dir, Guid.NewGuid() + ".docx"),
+                "WD试题域", "综合题", "11.阅读材料回答问题", "（1）材料中的数是几", "（2）材料中的字是什么", "12.阅读另一材料", "（1）数是几",
+                "WD答案域", "综合题", "11.（1）5", "（2）甲", "12.参见材料", "（1）6"));
+            Assert.Equal(new[] { "5", "甲", "6" }, answers.QuestionRegions[0].Questions.Where(q => !string.IsNullOrEmpty(q.ParentID)).Select(q => q.Answer.OptionHTML));
+
+            Examination choices = Parse(TestDocx.Write(Path.Combine(dir, Guid.NewGuid() + ".docx"),
+                "WD试题域", "综合题", "7.阅读材料回答问题", "8.下列正确的是", "A.1 B.2 C.3 D.4", "答案：A、C", "9.下列最大的是", "A.1 B.2", "答案：B"));
+            Assert.Equal(new[] { "综合题", "多选题", "单选题" }, choices.QuestionRegions[0].Questions.Select(q => q.QuestionType));
+
+            Examination essay = Parse(TestDocx.Write(Path.Combine(dir, Guid.NewGuid() + ".docx"), "WD试题域", "单选题", "综合题", "7.阅读材料回答问题", "8.求值"));
+            Assert.Equal("简答题", essay.QuestionRegions[1].Questions.Last().QuestionType);
+            Assert.EndsWith(" ", essay.DocX.Paragraphs.Last().Text);
         }
 
         [Fact]

@@ -87,7 +87,6 @@ namespace NORNELOR.Tests
             Assert.Single(mine.content[1].records);
 
             Examination second = prepare(Path.Combine(dir, "2"), "WD试题域", "判断题", "5.甲（ ）", "知识点：【集合的含义，5011】；", "WD答案域", "判断题", "5.√");
-            manager = new UploadManager();
             Assert.True(manager.Upload(second), manager.Error);
             Assert.Equal("1", BaseDAL.QueryTable<t_zyzx_stxxb>().Single().stda);
             t_zyzx_styzsdb point = BaseDAL.QueryTable<t_zyzx_styzsdb>().Single();
@@ -98,6 +97,10 @@ namespace NORNELOR.Tests
             manager = new UploadManager();
             Assert.False(manager.Upload(empty));
             Assert.Contains("上传包中没有试题", manager.Error);
+
+            // A failed statement releases the database for the other threads.
+            Assert.ThrowsAny<Exception>(() => BaseDAL.Query<t_zyzx_stxxb>("select * from t_missing"));
+            Assert.True(System.Threading.Tasks.Task.Run(() => BaseDAL.QueryTable<t_zyzx_stxxb>()).Wait(10000));
         }
 
         private static Examination prepare(string dir, params string[] lines)

@@ -66,8 +66,14 @@ namespace NORNELOR.DAL
             // All statements go through this lock, so only one command runs on the shared
             // connection at a time.
             Monitor.Enter(MonitorObj);
-            result = GetDBInstance().Execute(query);
-            Monitor.Exit(MonitorObj);
+            try
+            {
+                result = GetDBInstance().Execute(query);
+            }
+            finally
+            {
+                Monitor.Exit(MonitorObj);
+            }
 
             return result;
         }
@@ -82,8 +88,14 @@ namespace NORNELOR.DAL
             }
             List<T> result = null;
             Monitor.Enter(MonitorObj);
-            result = GetDBInstance().Query<T>(query, args);
-            Monitor.Exit(MonitorObj);
+            try
+            {
+                result = GetDBInstance().Query<T>(query, args);
+            }
+            finally
+            {
+                Monitor.Exit(MonitorObj);
+            }
             return result;
         }
 
@@ -95,10 +107,16 @@ namespace NORNELOR.DAL
             }
             List<T> result = null;
             Monitor.Enter(MonitorObj);
-            // The table name is taken from the type's class name, so each model class must be
-            // named exactly like its table.
-            result = GetDBInstance().Query<T>(string.Format("select * from {0}", typeof(T).Name.ToString()));
-            Monitor.Exit(MonitorObj);
+            try
+            {
+                // The table name is taken from the type's class name, so each model class must be
+                // named exactly like its table.
+                result = GetDBInstance().Query<T>(string.Format("select * from {0}", typeof(T).Name.ToString()));
+            }
+            finally
+            {
+                Monitor.Exit(MonitorObj);
+            }
             return result;
         }
 
@@ -111,8 +129,14 @@ namespace NORNELOR.DAL
             }
 
             Monitor.Enter(MonitorObj);
-            result = GetDBInstance().Insert(obj);
-            Monitor.Exit(MonitorObj);
+            try
+            {
+                result = GetDBInstance().Insert(obj);
+            }
+            finally
+            {
+                Monitor.Exit(MonitorObj);
+            }
             return result;
         }
 
@@ -125,8 +149,14 @@ namespace NORNELOR.DAL
             }
 
             Monitor.Enter(MonitorObj);
-            result = GetDBInstance().Update(obj);
-            Monitor.Exit(MonitorObj);
+            try
+            {
+                result = GetDBInstance().Update(obj);
+            }
+            finally
+            {
+                Monitor.Exit(MonitorObj);
+            }
             return result;
         }
 
@@ -139,8 +169,14 @@ namespace NORNELOR.DAL
             }
 
             Monitor.Enter(MonitorObj);
-            result = GetDBInstance().Delete(obj);
-            Monitor.Exit(MonitorObj);
+            try
+            {
+                result = GetDBInstance().Delete(obj);
+            }
+            finally
+            {
+                Monitor.Exit(MonitorObj);
+            }
             return result;
         }
     }

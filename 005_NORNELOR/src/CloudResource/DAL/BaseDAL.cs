@@ -185,7 +185,7 @@ namespace CloudResource.DAL
 
         /// <summary>
         /// Each named transaction gets its own new connection. Any earlier entry with the same name
-        /// is dropped first.
+        /// is closed and dropped first, as is each entry when its transaction ends.
         /// </summary>
         private static Dictionary<string, SQLiteConnection> TransactionDBDic = new Dictionary<string, SQLiteConnection>();
         private static readonly object MonitorObj = new Object();
@@ -195,6 +195,7 @@ namespace CloudResource.DAL
             {
                 if (TransactionDBDic.ContainsKey(TName))
                 {
+                    TransactionDBDic[TName].Close();
                     TransactionDBDic.Remove(TName);
                 }
             }
@@ -218,8 +219,14 @@ namespace CloudResource.DAL
                 // The begin runs under MonitorObj so it does not overlap statements on the shared
                 // connections.
                 Monitor.Enter(MonitorObj);
-                TransactionDBDic[TName].BeginTransaction();
-                Monitor.Exit(MonitorObj);
+                try
+                {
+                    TransactionDBDic[TName].BeginTransaction();
+                }
+                finally
+                {
+                    Monitor.Exit(MonitorObj);
+                }
                 return 1;
 
             }
@@ -242,15 +249,27 @@ namespace CloudResource.DAL
             try
             {
                 Monitor.Enter(MonitorObj);
-                TransactionDBDic[TName].Commit();
-                Monitor.Exit(MonitorObj);
+                try
+                {
+                    TransactionDBDic[TName].Commit();
+                }
+                finally
+                {
+                    Monitor.Exit(MonitorObj);
+                }
                 Result = 1;
             }
             catch (Exception ex)
             {
                 Monitor.Enter(MonitorObj);
-                TransactionDBDic[TName].Rollback();
-                Monitor.Exit(MonitorObj);
+                try
+                {
+                    TransactionDBDic[TName].Rollback();
+                }
+                finally
+                {
+                    Monitor.Exit(MonitorObj);
+                }
                 string error = string.Format("Transaction:{0} Commit Exception Rollback-{1}", TName, ex.Message);
                 Logger.SysWriteLog(error);
                 Result = 0;
@@ -270,8 +289,14 @@ namespace CloudResource.DAL
                 return result;
             }
             Monitor.Enter(MonitorObj);
-            result = GetDBInstance().Execute(query);
-            Monitor.Exit(MonitorObj);
+            try
+            {
+                result = GetDBInstance().Execute(query);
+            }
+            finally
+            {
+                Monitor.Exit(MonitorObj);
+            }
             return result;
         }
 
@@ -300,8 +325,14 @@ namespace CloudResource.DAL
             }
             List<T> result = null;
             Monitor.Enter(MonitorObj);
-            result = GetResDBInstance().Query<T>(query, args);
-            Monitor.Exit(MonitorObj);
+            try
+            {
+                result = GetResDBInstance().Query<T>(query, args);
+            }
+            finally
+            {
+                Monitor.Exit(MonitorObj);
+            }
             return result;
         }
 
@@ -316,8 +347,14 @@ namespace CloudResource.DAL
             }
             List<T> result = null;
             Monitor.Enter(MonitorObj);
-            result = GetDBInstance().Query<T>(string.Format("select * from {0}", typeof(T).Name.ToString()));
-            Monitor.Exit(MonitorObj);
+            try
+            {
+                result = GetDBInstance().Query<T>(string.Format("select * from {0}", typeof(T).Name.ToString()));
+            }
+            finally
+            {
+                Monitor.Exit(MonitorObj);
+            }
             return result;
         }
 
@@ -334,8 +371,14 @@ namespace CloudResource.DAL
                 return result;
             }
             Monitor.Enter(MonitorObj);
-            result = GetDBInstance().Insert(obj);
-            Monitor.Exit(MonitorObj);
+            try
+            {
+                result = GetDBInstance().Insert(obj);
+            }
+            finally
+            {
+                Monitor.Exit(MonitorObj);
+            }
             return result;
         }
         /// <summary>
@@ -351,8 +394,14 @@ namespace CloudResource.DAL
                 return result;
             }
             Monitor.Enter(MonitorObj);
-            result = GetDBInstance().Update(obj);
-            Monitor.Exit(MonitorObj);
+            try
+            {
+                result = GetDBInstance().Update(obj);
+            }
+            finally
+            {
+                Monitor.Exit(MonitorObj);
+            }
             return result;
         }
 
@@ -364,8 +413,14 @@ namespace CloudResource.DAL
                 return result;
             }
             Monitor.Enter(MonitorObj);
-            result = GetDBInstance().Delete<T>(obj);
-            Monitor.Exit(MonitorObj);
+            try
+            {
+                result = GetDBInstance().Delete<T>(obj);
+            }
+            finally
+            {
+                Monitor.Exit(MonitorObj);
+            }
             return result;
         }
         #endregion

@@ -34,7 +34,8 @@ namespace NORNELOR.WordImport.DAL
                 //默认为0
                 ComBoxItem item1 = new ComBoxItem("0", "---请选择---");
                 combox.Items.Add(item1);
-                foreach (Issuer chlist in jsIssuer.content)
+                // The editions are added in name order after the placeholder, so it stays first.
+                foreach (Issuer chlist in jsIssuer.content.OrderBy(c => c.jcbbmc))
                 {
                     ComBoxItem item = new ComBoxItem(chlist.id, chlist.jcbbmc);
                     // Contains compares items, so duplicates are skipped only when ComBoxItem
@@ -44,9 +45,6 @@ namespace NORNELOR.WordImport.DAL
                         combox.Items.Add(item);
                     }
                 }
-                // With sorting turned on, the placeholder is ordered along with the real entries,
-                // so it is not guaranteed to stay first.
-                combox.Sorted = true;
             }
             else
             {

@@ -70,8 +70,8 @@ namespace NORNELOR.WordImport.DocCreater
         /// </summary>
         private int clearStartBlank()
         {
-            // Deletes one leading space per pass until the first character of the line is not a
-            // space. It returns how many spaces were removed.
+            // Deletes one leading space, tab or full-width space per pass until the first character
+            // of the line is none of them. It returns how many were removed.
             int count = 0;
             while (true)
             {
@@ -81,7 +81,7 @@ namespace NORNELOR.WordImport.DocCreater
                 Range range = selection.Range;
                 string text = range.Text;
                 // An empty line selects the paragraph mark, so the loop also ends there.
-                if (!text.Equals(" "))
+                if (!text.Equals(" ") && !text.Equals("\t") && !text.Equals("\u3000"))
                 {
                     break;
                 }
@@ -168,7 +168,7 @@ namespace NORNELOR.WordImport.DocCreater
             clearStartBlank();
             // Insertions run from right to left, at splitIndex + 1, then splitIndex, then 0. That
             // way earlier inserts do not shift the offsets of later ones. splitIndex comes from
-            // the trimmed text, so the leading spaces must be cleared first for the offsets to
+            // the trimmed text, so the leading blanks must be cleared first for the offsets to
             // line up.
             addText(new WordText() { Color = WdColor.wdColorGreen, Bold = 1, Text = string.Format("{0}{1}", MarkupTemplate.Title, MarkupTemplate.ParagraphStart) }, splitIndex + 1);
 
@@ -280,8 +280,8 @@ namespace NORNELOR.WordImport.DocCreater
             // 如果选中内容存在，则进行替换
             _currentRowText = getCurrentRowText();
             // Duplicates are refused only when both the red title and the content title are on the
-            // line. A lone content title is removed and re-added with its red title. A lone red
-            // title gets a second red title.
+            // line. A lone content title is removed and re-added with its red title, and a lone
+            // red title is removed and re-added with its content title.
             bool existRedTitle = _currentRowText.Contains(redTitle);
             bool existContentTitle = _currentRowText.Contains(contentTitle);
             if (existRedTitle)
@@ -293,6 +293,8 @@ namespace NORNELOR.WordImport.DocCreater
                     Error = string.Format("当前行已包含{0}标签，请勿重复添加！",type);
                     return false;
                 }
+                // 红色标记存在，内容标记不存在
+                deleteMarkup(redTitle);
             }
             if (existContentTitle)
             {

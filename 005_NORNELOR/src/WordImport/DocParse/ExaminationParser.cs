@@ -82,8 +82,8 @@ namespace NORNELOR.WordImport.DocParse
 
         #region 开始解析
         /// <summary>
-        /// Runs the whole parse, then marks the document's last paragraph as the end of the first
-        /// question region.
+        /// Runs the whole parse, then marks the document's last paragraph as the end of the last
+        /// question region, whose last question nothing else closes.
         /// </summary>
         public void Start()
         {
@@ -91,8 +91,8 @@ namespace NORNELOR.WordImport.DocParse
 
             if (Examination != null && Examination.QuestionRegions.Count > 0)
             {
-                AbstractRegion region = Examination.QuestionRegions[0];
-                // Only the first question region gets the last paragraph as its end markup; an
+                AbstractRegion region = Examination.QuestionRegions[Examination.QuestionRegions.Count - 1];
+                // Only the last question region gets the last paragraph as its end markup; an
                 // empty document would make the index -1, but the guard above needs at least one
                 // region, which needs at least one paragraph.
                 region.Markup.AddEndMarkup(_paragraphs[_paragraphs.Count - 1]); //试题结束段落记录

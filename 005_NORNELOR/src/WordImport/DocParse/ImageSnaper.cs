@@ -94,7 +94,7 @@ namespace NORNELOR.WordImport.DocParse
             }
             // Copies the stream one byte at a time through the writer's BaseStream, so the bytes
             // reach the file without any text encoding.
-            Stream stream = pic.GetStream(FileMode.Open, FileAccess.Read);
+            using (Stream stream = pic.GetStream(FileMode.Open, FileAccess.Read))
             using (StreamWriter writer = new StreamWriter(fileName))
             {
                 int b = 0;
@@ -117,7 +117,8 @@ namespace NORNELOR.WordImport.DocParse
             Bitmap bmp = new Bitmap(img.Width, img.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             using (Graphics g = Graphics.FromImage(bmp))
             {
-                System.Drawing.Image imgsource = System.Drawing.Image.FromStream(img.GetStream(FileMode.Open, FileAccess.Read));
+                Stream sourceStream = img.GetStream(FileMode.Open, FileAccess.Read);
+                System.Drawing.Image imgsource = System.Drawing.Image.FromStream(sourceStream);
                 g.SmoothingMode = SmoothingMode.AntiAlias;
                 g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
                 g.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
@@ -125,12 +126,15 @@ namespace NORNELOR.WordImport.DocParse
                 // out white instead of black.
                 g.Clear(Color.White);
                 g.DrawImage(imgsource, new System.Drawing.Rectangle(0, 0, img.Width, img.Height));
+                imgsource.Dispose();
+                sourceStream.Dispose();
                 g.Dispose();
                  
             }
             // Cuts the name at the last dot, so "a.b.wmf" becomes "a.b.jpg".
             string newfilename=fileName.Substring(0, fileName.LastIndexOf("."))+".jpg";
                 bmp.Save(newfilename, System.Drawing.Imaging.ImageFormat.Jpeg);
+                bmp.Dispose();
         
         }
 

@@ -111,21 +111,23 @@ namespace NORNELOR.WordImport.DocParse
         }
 
         /// <summary>
-        /// Returns the match for the last table entry that contains one of its keys, since the
-        /// outer loop goes on after the inner break; Hashtable order is not defined, so with
-        /// overlapping keys the winner is not fixed.
+        /// Returns the match whose key stands first in the text, so a heading that also names
+        /// another type, e.g. "单选题（与多选题不同）", opens the type it starts with.
         /// </summary>
         private FindMatch FindFrom(string source, Hashtable levelKeys)
         {
             _pargraphText = source;
             FindMatch findMatch = null;
+            int foundAt = -1;
             foreach (DictionaryEntry keyValue in levelKeys)
             {
                 HashSet<string> levelSet = (HashSet<string>)keyValue.Value;
                 foreach (string markup in levelSet)
                 {
-                    if (_pargraphText.Contains(markup))
+                    int at = _pargraphText.IndexOf(markup, StringComparison.Ordinal);
+                    if (at > -1 && (findMatch == null || at < foundAt))
                     {
+                        foundAt = at;
                         findMatch = new FindMatch() { MarkType = keyValue.Key as Type, Matched = markup };
                         break;
                     }

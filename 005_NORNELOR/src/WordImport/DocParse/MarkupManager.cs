@@ -68,8 +68,8 @@ namespace NORNELOR.WordImport.DocParse
                 currentParagraph.InsertText(splitIndex + 1, title, false, MarkupFont.Format);
 
                 //插入段标题标题段结束（后插入的先写入文件)
-                currentParagraph.InsertText(splitIndex, mt.TitleEnd, false, MarkupFont.Format);
-                currentParagraph.InsertText(0, mt.TitleStart, false, MarkupFont.Format);
+                currentParagraph.InsertText(splitIndex, Template.TitleEnd, false, MarkupFont.Format);
+                currentParagraph.InsertText(0, Template.TitleStart, false, MarkupFont.Format);
                 // Also inserted at 0, so searchID ends up ahead of TitleStart.
                 currentParagraph.InsertText(0, searchID, false, MarkupFont.Format);
            

@@ -89,8 +89,8 @@ namespace NORNELOR.WordImport.DocParse
         /// </summary>
         private void hasQuestionCheck()
         { 
-            // Only the first question region is tested for being empty.
-            if (Examination.QuestionRegions.Count == 0 || Examination.QuestionRegions[0].Questions.Count==0)
+            // Every question region must be empty for this error.
+            if (Examination.QuestionRegions.Count == 0 || Examination.QuestionRegions.All(r => r.Questions.Count==0))
             {
                 Error.Content.Add("当前文档中未解析到任何试题");      
             }
@@ -114,13 +114,14 @@ namespace NORNELOR.WordImport.DocParse
                         if (!a.ID.Equals(tq.ToString()))
                         {
                             questionIndex = tq;
-                            // The break only leaves the current region, so a later region can
-                            // overwrite the first failing number with a higher one.
+                            // The break leaves the current region, and the check below stops the
+                            // outer loop, so the first failing number is kept.
                             break;
                         }
                         tq++;
                     }
                 }
+                if (!questionIndex.Equals(0)) break;
 
             }
             // Zero means no gap was found, since numbering starts at 1.
@@ -149,6 +150,7 @@ namespace NORNELOR.WordImport.DocParse
                     }
                     ta++;
                 }
+                if (!answerIndex.Equals(0)) break;
 
             }
             if (!answerIndex.Equals(0))

@@ -92,6 +92,13 @@ namespace NORNELOR.WordImport.Upload
             {
                 _t_zyzx_tob_stxxb_qx = new List<DAL.t_zyzx_tob_stxxb_qx>();
             }
+            // A manager may upload again, so the rows of its previous upload are dropped.
+            _t_zyzx_stxxbs.Clear();
+            _t_zyzx_twfiles.Clear();
+            _t_zyzx_stxtxxbs.Clear();
+            _t_zyzx_xxbs.Clear();
+            _t_zyzx_styzsdbs.Clear();
+            _t_zyzx_tob_stxxb_qx.Clear();
         }
 
         /// <summary>
@@ -359,8 +366,8 @@ namespace NORNELOR.WordImport.Upload
         {
             try
             {
-                // Name and ID keep their value from the previous segment when a field is empty,
-                // and an ID is kept only if it parses as an integer.
+                // Name and ID keep their value from the previous segment when a field is empty or
+                // missing, and an ID is kept only if it parses as an integer.
                 string[] _knowledgePoints = question.KnowledgePoint.Split(_markupTemplate.SectionSplit.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                 foreach (string _node in _knowledgePoints)
                 {
@@ -372,7 +379,7 @@ namespace NORNELOR.WordImport.Upload
                     {
                         _zsdmc = _innerParams[0];
                     }
-                    if (_innerParams != null && !string.IsNullOrEmpty(_innerParams[1]) && int.TryParse(_innerParams[1], out _id))
+                    if (_innerParams != null && _innerParams.Length > 1 && !string.IsNullOrEmpty(_innerParams[1]) && int.TryParse(_innerParams[1], out _id))
                     {
                         _zsdid = _innerParams[1];
                     }

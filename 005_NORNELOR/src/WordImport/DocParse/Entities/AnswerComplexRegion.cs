@@ -6,8 +6,8 @@ namespace NORNELOR.WordImport.DocParse.Entities
     public class AnswerComplexRegion : AnswerAbstractRegion
     {
         /// <summary>
-        /// The last sub-answer parsed. It is kept across answers, so lines without a "(n)" prefix
-        /// can attach to the previous answer's child.
+        /// The last sub-answer parsed in the current answer, so lines without a "(n)" prefix attach
+        /// to it. It is cleared for each answer.
         /// </summary>
         AnswerOption child;
 
@@ -50,6 +50,7 @@ namespace NORNELOR.WordImport.DocParse.Entities
 
         private void getAnswerOptionChild(AnswerOption answerOption)
         {
+            child = null;
 
             // The answer line's own text may already carry sub-answer "(1)".
             if (!String.IsNullOrEmpty(answerOption.Option) && answerOption.Option.Length >= 3)
@@ -85,11 +86,12 @@ namespace NORNELOR.WordImport.DocParse.Entities
                     if (int.TryParse(indexStr[1].ToString(), out index))
                     {
                         child = new AnswerOption(index.ToString(), String.Empty);
-                        // The content starts after four characters, so "(1)" is assumed to be
-                        // followed by one separator character.
-                        if (answerHtml.Length > 4)
+                        // The content starts after "(1)" and the separator character that usually
+                        // follows it; text written right after the bracket is kept whole.
+                        int start = answerHtml.Length > 3 && "、．.>,".IndexOf(answerHtml[3]) > -1 ? 4 : 3;
+                        if (answerHtml.Length > start)
                         {
-                            child.OptionHTML = answerHtml.Substring(4, answerHtml.Length - 4);
+                            child.OptionHTML = answerHtml.Substring(start, answerHtml.Length - start);
                         }
                         child.ParentID = answerOption.QuestionID;
                         if (answerOption.ChildOptions == null)

@@ -112,7 +112,7 @@ namespace NORNELOR.WordImport.DocParse.Entities
         private IList<MarkupPosition> getSelectOptionsMarkups(string optionhtml)
         {
             IList<MarkupPosition> markups = new List<MarkupPosition>();
-            int i = _currentCreateSubIndex;
+            int i = _currentCreateOptionIndex;
             QuestionComplexRegion creg = (QuestionComplexRegion)Parent;
             for (; i < creg.MaxOptions; i++)
             {
@@ -121,7 +121,7 @@ namespace NORNELOR.WordImport.DocParse.Entities
                 if (index > -1)
                 {
                     markups.Add(new MarkupPosition { ID = opt, StartIndex = index + 2 });
-                    _currentCreateSubIndex = i + 1;
+                    _currentCreateOptionIndex = i + 1;
                 }
             }
             if (!string.IsNullOrEmpty(optionhtml))
@@ -133,7 +133,7 @@ namespace NORNELOR.WordImport.DocParse.Entities
         private IList<MarkupPosition> getMulitySelectOptionsMarkups(string optionhtml)
         {
             IList<MarkupPosition> markups = new List<MarkupPosition>();
-            int i = _currentCreateSubIndex;
+            int i = _currentCreateOptionIndex;
             QuestionComplexRegion creg = (QuestionComplexRegion)Parent;
             for (; i < creg.MaxMutlityOptions; i++)
             {
@@ -142,7 +142,7 @@ namespace NORNELOR.WordImport.DocParse.Entities
                 if (index > -1)
                 {
                     markups.Add(new MarkupPosition { ID = opt, StartIndex = index + 2 });
-                    _currentCreateSubIndex = i + 1;
+                    _currentCreateOptionIndex = i + 1;
                 }
             }
             if (!string.IsNullOrEmpty(optionhtml))
@@ -259,13 +259,17 @@ namespace NORNELOR.WordImport.DocParse.Entities
             foreach (InputArea item in Inputs)
             {
                 subString = "";
-                for(int i =item.Start;i!=item.End;i++)
+                for(int i =item.Start;i<=item.End;i++)
                 {
                     subString += "_";
                 }
                 SizeF sizef =  graphics.MeasureString(subString, font, int.MaxValue, format);
                 item.Width = (int)sizef.Width + 40;
             }
+            format.Dispose();
+            font.Dispose();
+            graphics.Dispose();
+            tempmap.Dispose();
 
 
         }

@@ -164,9 +164,9 @@ namespace NORNELOR.WordImport.DocParse.Entities
                         else if (index > 0 && Questions[index - 1].QuestionType == SearchKeyMath.getQuestionType(typeof(QuestionComplexRegion)) && int.TryParse(Questions[index - 1].ID, out prevIndex))
                         {
                             // After a composite, this essay becomes a composite too when its ID
-                            // follows on but the next question's ID does not. This reads
-                            // Questions[index + 1] and assumes a next item exists.
-                            if ((prevIndex + 1).ToString() == currentQuestion.ID && Questions[index + 1] != null && int.TryParse(currentQuestion.ID, out nextIndex))
+                            // follows on but the next question's ID does not. The last question has
+                            // no next one to compare, so it stays an essay.
+                            if ((prevIndex + 1).ToString() == currentQuestion.ID && index + 1 < Questions.Count && Questions[index + 1] != null && int.TryParse(currentQuestion.ID, out nextIndex))
                             {
                                 if ((nextIndex + 1).ToString() != Questions[index + 1].ID)
                                 {
@@ -370,13 +370,15 @@ namespace NORNELOR.WordImport.DocParse.Entities
                         }
                         // startIndex adds up the characters cut off so far, so the offset stays
                         // relative to the whole paragraph. The +1 points at the separator right
-                        // after the letter.
-                        Markup.ReplaceChar(currentParagraph, startIndex + findIndex + 1, newCharater);
-                        currentText = currentText.Substring(findIndex + 2, (currentText.Length - findIndex - 2));
+                        // after the letter; a letter that ends the line has none.
+                        if (findIndex + 1 < currentText.Length)
+                        {
+                            Markup.ReplaceChar(currentParagraph, startIndex + findIndex + 1, newCharater);
+                        }
+                        currentText = currentText.Length > findIndex + 2 ? currentText.Substring(findIndex + 2, (currentText.Length - findIndex - 2)) : "";
                         startIndex += findIndex + 2;
-                        // Stops after the first ID found, so findOption never passes 1 here, and
-                        // the multi-select switch above cannot fire from this loop.
-                        break;
+                        // The search goes on in the rest of the line, so a second letter found makes
+                        // the question multi-select.
                     }
                 }
             }

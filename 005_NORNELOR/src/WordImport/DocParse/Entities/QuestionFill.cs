@@ -85,15 +85,19 @@ namespace NORNELOR.WordImport.DocParse.Entities
             foreach (InputArea input in Inputs)
             {
                 string text = "";
-                // Builds End minus Start underscores, one fewer than the run itself. The measured
-                // width gets 40 pixels added.
-                for (int i = input.Start; i != input.End; i++)
+                // Builds as many underscores as the run holds. The measured width gets 40 pixels
+                // added.
+                for (int i = input.Start; i <= input.End; i++)
                 {
                     text += "_";
                 }
                 SizeF textSize = g.MeasureString(text, font, int.MaxValue, format);
                 input.Width = (int)textSize.Width + 40;
             }
+            format.Dispose();
+            font.Dispose();
+            g.Dispose();
+            bmp.Dispose();
         }
 
         /// <summary>

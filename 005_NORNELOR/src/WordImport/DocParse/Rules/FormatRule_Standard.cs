@@ -97,10 +97,10 @@ namespace NORNELOR.WordImport.DocParse.Rules
                             break;
                         }
                     }
+                    // Set only when the head is a number, so a separator inside the text, such as
+                    // the comma in "1.甲、乙", does not stop the real one from being tried.
+                    ischeck = true;
                 }
-                // Set even when the head is not a number, so no later separator character is tried
-                // for this paragraph.
-                ischeck = true;
             }
         }
 
@@ -109,16 +109,16 @@ namespace NORNELOR.WordImport.DocParse.Rules
             if (ischeck)
             {return;}
             string text = source.Text;
-            // Full-width brackets are searched first and the ASCII ones only where the full-width
-            // one is absent.
+            // Full-width brackets are searched first; an ASCII bracket is taken where the
+            // full-width one is absent or comes later, so "(1)求f（x）" uses the leading pair.
             string strSplitEnd = "）";
             int begin = text.IndexOf("（");
             int end = text.IndexOf(strSplitEnd);
-            if (begin == -1)
+            if (begin == -1 || text.IndexOf("(") > -1 && text.IndexOf("(") < begin)
             {
                 begin = text.IndexOf("(");
             }
-            if (end == -1)
+            if (end == -1 || text.IndexOf(")") > -1 && text.IndexOf(")") < end)
             {
                 end = text.IndexOf(")");
                 strSplitEnd = ")";
