@@ -344,6 +344,7 @@ namespace IAddin
             }
             catch (Exception ex)
             {
+                throw;
             }
 
         }
@@ -452,6 +453,7 @@ namespace IAddin
             }
             catch (Exception ex)
             {
+                throw;
             }
 
         }
@@ -480,15 +482,16 @@ namespace IAddin
             {
 
                 Microsoft.Office.Interop.PowerPoint.Shapes shps = application.ActivePresentation.Windows[1].Selection.SlideRange.Shapes;
-                // Deletes from the front of the z-order while shapes are msoShapeNotPrimitive and
-                // stops at the first other shape. For [NotPrimitive, NotPrimitive, Rectangle,
-                // NotPrimitive], the first two go and the last one stays.
+                // Deletes from the front of the z-order while shapes are ActiveX controls
+                // (msoShapeNotPrimitive of type msoOLEControlObject) and stops at the first other
+                // shape, so the user's pictures, tables and embedded objects stay. For [Control,
+                // Control, Picture, Control], the first two go and the last one stays.
                 while (shps.Count > 0)
                 {
                     // Shapes are 1-based. After a Delete, the next shape moves to index 1, so the
                     // index never advances.
                     Microsoft.Office.Interop.PowerPoint.Shape shp = shps[1];
-                    if (shp.AutoShapeType == Microsoft.Office.Core.MsoAutoShapeType.msoShapeNotPrimitive)
+                    if (shp.AutoShapeType == Microsoft.Office.Core.MsoAutoShapeType.msoShapeNotPrimitive && shp.Type == Microsoft.Office.Core.MsoShapeType.msoOLEControlObject)
                     {
                         shp.Delete();
 

@@ -16,6 +16,13 @@ namespace Microsoft.Office.Core
         msoShapeMixed = -2,
         msoShapeNotPrimitive = 138,
     }
+
+    public enum MsoShapeType
+    {
+        msoEmbeddedOLEObject = 7,
+        msoOLEControlObject = 12,
+        msoMedia = 16,
+    }
 }
 
 namespace Microsoft.Office.Tools.Ribbon

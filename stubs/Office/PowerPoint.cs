@@ -90,6 +90,7 @@ namespace Microsoft.Office.Interop.PowerPoint
         float Height { get; set; }
         OLEFormat OLEFormat { get; }
         MsoAutoShapeType AutoShapeType { get; }
+        MsoShapeType Type { get; }
         void Delete();
     }
 
@@ -191,7 +192,11 @@ namespace OfficeStandIn
         public float Height { get; set; }
         public object Object { get; private set; }
         public OLEFormat OLEFormat { get { return this; } }
-        public MsoAutoShapeType AutoShapeType { get { return MsoAutoShapeType.msoShapeMixed; } }
+        /// <summary>
+        /// As in PowerPoint, media, embedded files and ActiveX controls are no autoshape.
+        /// </summary>
+        public MsoAutoShapeType AutoShapeType { get { return MsoAutoShapeType.msoShapeNotPrimitive; } }
+        public MsoShapeType Type { get { return IsMedia ? MsoShapeType.msoMedia : Object != null ? MsoShapeType.msoOLEControlObject : MsoShapeType.msoEmbeddedOLEObject; } }
 
         public void Delete()
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -17,7 +18,7 @@ namespace NORNELOR.Tests
         {
             Directory.CreateDirectory(_dir);
             using (Bitmap bmp = new Bitmap(40, 20)) bmp.Save(file("pic.png"));
-            foreach (string name in new[] { "song.mp3", "film.mp4", "movie.swf", "notes.xyz" }) File.WriteAllBytes(file(name), new byte[] { 1, 2, 3 });
+            foreach (string name in new[] { "song.mp3", "film.mp4", "movie.swf", "notes.xyz", "broken.png" }) File.WriteAllBytes(file(name), new byte[] { 1, 2, 3 });
             TestDocx.Write(file("question.docx"), "1.插入的试题");
         }
 
@@ -45,6 +46,11 @@ namespace NORNELOR.Tests
             }
             Assert.False(editor.Insert(file("notes.xyz")));
             Assert.Equal("不支持当前文件的插入或打开操作！", editor.Error);
+            Assert.False(editor.Insert(file("broken.png")));
+            // A handler that refuses the file, as the players do when they are not installed.
+            editor.FileTypes.Add(new Refusing());
+            Assert.False(editor.Insert(file("notes.xyz")));
+            Assert.Equal("未安装此插件", editor.Error);
 
             WordInlineShape[] shapes = doc.Shapes.ToArray();
             Assert.Equal(4, shapes.Length);
@@ -80,6 +86,20 @@ namespace NORNELOR.Tests
             Assert.Equal(new[] { "pic.png", "song.mp3", "film.mp4", "question.docx" }, shapes.Where(s => !string.IsNullOrEmpty(s.FileName)).Select(s => Path.GetFileName(s.FileName)));
             Assert.True(shapes.Take(3).All(s => s.IsMedia));
             Assert.Equal(file("movie.swf"), ((FlashPlayer)shapes.Single(s => s.Object is FlashPlayer).Object).Movie);
+        }
+
+        private class Refusing : AbstractFile
+        {
+            public Refusing()
+            {
+                ApplyExtendNames = new List<string> { "xyz" };
+            }
+
+            public override bool Insert(string fileName, MediaProperty property)
+            {
+                Error = "未安装此插件";
+                return false;
+            }
         }
     }
 }

@@ -110,12 +110,13 @@ namespace IAddin.OfficeOperate
             {
 
                 Microsoft.Office.Interop.PowerPoint.Shapes shps = OfficeCache.PPTApplication.ActivePresentation.Windows[1].Selection.SlideRange.Shapes;
-                // Deletes leading msoShapeNotPrimitive shapes. After each Delete the next shape
-                // moves to index 1.
+                // Deletes leading ActiveX controls (msoShapeNotPrimitive of type
+                // msoOLEControlObject), so the user's pictures, tables and embedded objects stay.
+                // After each Delete the next shape moves to index 1.
                 while (shps.Count > 0)
                 {
                     Microsoft.Office.Interop.PowerPoint.Shape shp = shps[1];
-                    if (shp.AutoShapeType == Microsoft.Office.Core.MsoAutoShapeType.msoShapeNotPrimitive)
+                    if (shp.AutoShapeType == Microsoft.Office.Core.MsoAutoShapeType.msoShapeNotPrimitive && shp.Type == Microsoft.Office.Core.MsoShapeType.msoOLEControlObject)
                     {
                         shp.Delete();
                     }

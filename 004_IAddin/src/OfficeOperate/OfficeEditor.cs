@@ -122,6 +122,7 @@ namespace IAddin.OfficeOperate
                 {
                     _frmSetSize = new FrmSetSize(property);
                 }
+                bool inserted = true;
                 if (PopSizeForm && canPopSizeForm(filetype.GetType()))
                 {                    
                     DialogResult dlg = _frmSetSize.ShowDialog();
@@ -129,15 +130,19 @@ namespace IAddin.OfficeOperate
                     // true.
                     if (dlg == DialogResult.Yes)
                     {
-                        invoke(() => { filetype.Insert(filename, _frmSetSize.Property); });
+                        invoke(() => { inserted = filetype.Insert(filename, _frmSetSize.Property); });
                     }
                 }
                 else
                 {
-                    // The handler's bool result and its Error text are not passed back here.
-                    invoke(() => { filetype.Insert(filename, property); });
+                    invoke(() => { inserted = filetype.Insert(filename, property); });
                 }
-                return true;
+                // A handler that refuses the file passes back false and its own Error text.
+                if (!inserted)
+                {
+                    Error = filetype.Error;
+                }
+                return inserted;
             }
             catch (Exception ex)
             {

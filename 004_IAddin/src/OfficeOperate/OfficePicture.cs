@@ -41,11 +41,12 @@ namespace IAddin.OfficeOperate
                 // round-trips.
                 width1 = ((float)image.PhysicalDimension.Width * 0.75).ToString();
                 height1 = ((float)image.PhysicalDimension.Height * 0.75).ToString();
+                image.Dispose();
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { throw; }
 
-            // An image that cannot be read leaves both values at "0", and that zero size is then
-            // applied to the shape.
+            // An image that cannot be read stops the insert above, so its error reaches the
+            // caller instead of a zero-sized shape.
             if (width1 == "")
             {
                 width1 = "0";
@@ -97,7 +98,7 @@ namespace IAddin.OfficeOperate
                 
                
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { throw; }
 
         }
 
