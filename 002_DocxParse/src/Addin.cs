@@ -76,6 +76,7 @@ namespace DocxParse
                 fm = new CloudResource.Forms.FmPaperUpLoad(IAddin.OfficeCache.WordApplication, OfficeCache.WordApplication.ActiveDocument.Path, OfficeCache.WordApplication.ActiveDocument.Name);
                 fm.StartPosition = FormStartPosition.CenterScreen;
                 fm.ShowDialog();
+                fm.Dispose();
 
             }
         }

@@ -58,6 +58,8 @@ namespace NORNELOR.Tests
         public void GeneratedQuestionsAreWrittenAndRecognised()
         {
             generate("2");
+            // A second click while the batch is queued is ignored.
+            Ui.Find<Button>(_pane, "btnCreateQuestion").PerformClick();
             Ui.PumpUntil(() => _doc.Text.Contains("2.") && !creating());
             string question = "{0}.    此处输入题干。\rA.\rB.\rC.\rD.\r答案：  A  \r解析：    \r";
             Assert.Equal("试题区域唯一标签：WD试题域\r【单选题】\r" + string.Format(question, 1) + string.Format(question, 2) + "\r", _doc.Text);
@@ -138,6 +140,24 @@ namespace NORNELOR.Tests
             Assert.Contains("每次生成试题的数量应在0到50题以内！", _ui.Messages[0]);
             Assert.Contains("试题数量应为数字！", _ui.Messages[1]);
             Assert.Equal("\r", _doc.Text);
+
+            // A run that fails in Word is reported and leaves the pane usable.
+            OfficeCache.WordApplication = new WordApp(null);
+            generate("1");
+            Ui.PumpUntil(() => _ui.Messages.Count == 3 && !creating(), 5000);
+            Assert.Contains("没有打开的文档", _ui.Messages[2]);
+        }
+
+        [Fact]
+        public void ShortAnswerTakesItsSubQuestionCount()
+        {
+            Ui.Find<ComboBox>(_pane, "cbQuestionType").SelectedValue = typeof(QuestionExplain);
+            TextBox count = Ui.Find<TextBox>(_pane, "tbQuestionOptionQuality");
+            Assert.True(count.Visible);
+            count.Text = "2";
+            Ui.Find<Button>(_pane, "btnCreateQuestion").PerformClick();
+            Ui.PumpUntil(() => _doc.Text.Contains("（2）") && !creating());
+            Assert.Contains("（1）\r（2）\r", _doc.Text);
         }
     }
 }

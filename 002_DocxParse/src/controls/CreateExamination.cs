@@ -213,57 +213,68 @@ namespace DocxParse.controls
             this._creater.QuestionTemplate.HasSectionDirectory = this.cbSectionDirectory.Checked;
             // The work runs on a pool thread through the delegate's BeginInvoke. Anything that
             // touches pane controls or creates the progress form is run on the UI thread with
-            // this.Invoke or this.BeginInvoke. _creating stays true until the final callback, so every guarded
-            // button is ignored for the whole run.
+            // this.Invoke or this.BeginInvoke. _creating is set before the work is queued and stays
+            // true until the final callback, so every guarded button, a second click on this one
+            // included, is ignored for the whole run. A failure is shown to the user.
+            _creating = true;
             new Action(() =>
             {
-                _creating = true;
-                var doc = OfficeCache.WordApplication.ActiveDocument;
-                Range bodyrange = doc.Range();
-                // The whole batch is built up front, numbered from currentid, and then written
-                // item by item.
-                var list = this._creater.GetMultiple(currentid, total);
-                // A document that is empty or holds only whitespace gets a question region before
-                // any generated text is written.
-                if (string.IsNullOrEmpty(bodyrange.Text.Trim()))
+                try
                 {
-                    this._markup.InsertQuestionRegion();
-                }
-               
-                // The progress form is created here on the UI thread, and the worker waits for it,
-                // so its handle is set before the first progress message. The type label is inserted here too because it reads
-                // cbQuestionType.Text, which belongs to the UI thread.
-                this.Invoke(new Action(() =>
-                {
-                    _frmProgress = new NORNELOR.Utils.form.ProgressView();
-                    this._frmProgress.Show();
-                    _progressHandle = this._frmProgress.Handle;
-                    //先插入一个题型标签
-                    this._markup.InsertQuestionType(this.cbQuestionType.Text);
-                    if (list.Count > 0)
+                    var doc = OfficeCache.WordApplication.ActiveDocument;
+                    Range bodyrange = doc.Range();
+                    // The whole batch is built up front, numbered from currentid, and then written
+                    // item by item.
+                    var list = this._creater.GetMultiple(currentid, total);
+                    // A document that is empty or holds only whitespace gets a question region before
+                    // any generated text is written.
+                    if (string.IsNullOrEmpty(bodyrange.Text.Trim()))
                     {
-                        // The next run's start number is moved past this batch, only when
-                        // something was generated. Start 1 with 5 questions leaves 6 in the box.
-                        tbStartQuestionID.Text = (currentid + total).ToString();
+                        this._markup.InsertQuestionRegion();
                     }
-                }));
-                // Each item goes in at the current selection, which AddContent advances after
-                // every write.
-                for (int i = 0; i < list.Count; i++)
-                {
-                    AddContent(list[i]);
-                    // Integer percent taken before each step completes. With 5 items it reports 0,
-                    // 20, 40, 60, 80 and never 100. The form is closed by the callback below
-                    // instead.
-                    setProgressMsg(_progressHandle.Value, i * 100 / list.Count, "试题生成中...");
+               
+                    // The progress form is created here on the UI thread, and the worker waits for it,
+                    // so its handle is set before the first progress message. The type label is inserted here too because it reads
+                    // cbQuestionType.Text, which belongs to the UI thread.
+                    this.Invoke(new Action(() =>
+                    {
+                        _frmProgress = new NORNELOR.Utils.form.ProgressView();
+                        this._frmProgress.Show();
+                        _progressHandle = this._frmProgress.Handle;
+                        //先插入一个题型标签
+                        this._markup.InsertQuestionType(this.cbQuestionType.Text);
+                        if (list.Count > 0)
+                        {
+                            // The next run's start number is moved past this batch, only when
+                            // something was generated. Start 1 with 5 questions leaves 6 in the box.
+                            tbStartQuestionID.Text = (currentid + total).ToString();
+                        }
+                    }));
+                    // Each item goes in at the current selection, which AddContent advances after
+                    // every write.
+                    for (int i = 0; i < list.Count; i++)
+                    {
+                        AddContent(list[i]);
+                        // Integer percent taken before each step completes. With 5 items it reports 0,
+                        // 20, 40, 60, 80 and never 100. The form is closed by the callback below
+                        // instead.
+                        setProgressMsg(_progressHandle.Value, i * 100 / list.Count, "试题生成中...");
+                    }
                 }
-                // Runs after every item has been written, and closes the progress form and
-                // releases the guard together.
-                this.BeginInvoke(new Action(() =>
+                catch (Exception ex)
                 {
-                    this._frmProgress.Close();
-                    _creating = false;
-                }));
+                    this.BeginInvoke(new Action(() => WDMessageBox.ShowError(ex.Message)));
+                }
+                finally
+                {
+                    // Runs after every item has been written, or after a failure, and closes the
+                    // progress form and releases the guard together.
+                    this.BeginInvoke(new Action(() =>
+                    {
+                        if (this._frmProgress != null) this._frmProgress.Close();
+                        _creating = false;
+                    }));
+                }
             }).BeginInvoke(null, null);
         }
 
@@ -412,9 +423,9 @@ namespace DocxParse.controls
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                WDMessageBox.ShowError(ex.Message);
             }
         }
 
@@ -451,9 +462,9 @@ namespace DocxParse.controls
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                WDMessageBox.ShowError(ex.Message);
             }
         }
 
@@ -491,9 +502,11 @@ namespace DocxParse.controls
             if (selectedType.Equals(typeof(QuestionExplain)))
             {
                 SetComplexState(false, 0, true);
-                tlpExamCreater.RowStyles[8].Height = 0;
+                // The sub-question count is read from the option-count box, so its row is shown.
+                tlpExamCreater.RowStyles[8].Height = 36;
                 lblQuestionType.Text = "简答";
-                tbQuestionOptionQuality.Visible = false;
+                lbOptions.Text = "个子问题";
+                tbQuestionOptionQuality.Visible = true;
             }
             if (selectedType.Equals(typeof(QuestionMultiSelect)))
             {

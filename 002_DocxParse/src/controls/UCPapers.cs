@@ -91,8 +91,9 @@ namespace DocxParse.controls
             this.ptMyPaper.CustomResultList = m_CustomResMyResultList;
 
             // Each list loads on its own thread so the pane appears without waiting on the server.
-            // The version, category and front-category loaders only post the BLL call to the
-            // control's thread with BeginInvoke.
+            // The loaders only post their work to the control's thread with BeginInvoke, which
+            // needs the window handle, so it is made first.
+            IntPtr handle = this.Handle;
             Thread thrdLoadVerson = new Thread(new ThreadStart(this.InitVesionLoad));
             thrdLoadVerson.Start();
 
@@ -174,6 +175,11 @@ namespace DocxParse.controls
         }
         private void InitMediaTypeLoad()
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new ThreadStart(this.InitMediaTypeLoad));
+                return;
+            }
             this.cbxMediaTypeTB.Items.Clear();
             this.cbxMediaTypeWD.Items.Clear();
 
@@ -321,7 +327,8 @@ namespace DocxParse.controls
         /// <param name="resResult"></param>
         private void downFileHelper_DownloadCompleteEvent(string filename, CustomResResult resResult)
         {
-            this.InsertFileToDocument(filename);
+            // Raised on the download thread; the insert and its messages belong to the UI thread.
+            this.BeginInvoke(new Action<string>(this.InsertFileToDocument), filename);
         }
 
         private void downFileHelper_DownLoadValueChangeEvent(CustomResResult resResult, long currentSize, long totalSize)
@@ -428,14 +435,16 @@ namespace DocxParse.controls
 
             // Page numbers are 1-based, and every new keyword, button or Enter search starts at
             // page 1.
-            getResHandler.BeginInvoke(this.tbxMyResSearch.Text.Trim(), this.m_zylmMy, this.m_sjnfMy, GlobalPaper.StudySectioinId, GlobalPaper.GradeId, GlobalPaper.SubjectId, m_zjml, index.ToString(), GlobalPaper.MyResPageSize.ToString(), new AsyncCallback(AsyncCallbackGetResMyInfo), getResHandler);
+            // The reply is handled on the UI thread, which owns the pager and the list.
+            getResHandler.BeginInvoke(this.tbxMyResSearch.Text.Trim(), this.m_zylmMy, this.m_sjnfMy, GlobalPaper.StudySectioinId, GlobalPaper.GradeId, GlobalPaper.SubjectId, m_zjml, index.ToString(), GlobalPaper.MyResPageSize.ToString(), new AsyncCallback(ar => this.BeginInvoke(new AsyncCallback(AsyncCallbackGetResMyInfo), ar)), getResHandler);
         }
 
         public void AsyncCallbackGetResMyInfo(IAsyncResult asyncResult)
         {
             try
             {
-                NORNELOR.Entity.JsResResultMy jsRes = getResHandler.EndInvoke(asyncResult);
+                // The call's own delegate travels as its state; the field may hold a newer search.
+                NORNELOR.Entity.JsResResultMy jsRes = ((GetResMyInvoke)asyncResult.AsyncState).EndInvoke(asyncResult);
                 // For "my papers" the server reply splits in two: content[0] carries the paging
                 // data (curpage, totalcount) and content[1] carries the records. This is why at
                 // least two entries are required.
@@ -460,6 +469,9 @@ namespace DocxParse.controls
             catch (System.Exception ex)
             {
                 Logger.SysWriteLog("搜索我的试卷有错误，错误原因：" + ex.Message);
+                this.pageCtrMyRes.PageIndex = 0;
+                this.pageCtrMyRes.RecordCount = 0;
+                WDMessageBox.ShowError("搜索我的试卷有错误，错误原因：" + ex.Message);
             }
         }
 
@@ -515,7 +527,7 @@ namespace DocxParse.controls
         {
             // Only one synchronized search may be pending at a time: a request made while one is
             // running is dropped, not queued. The flag is cleared only in
-            // AsyncCallbackGetResSyncInfo.
+            // AsyncCallbackGetResSyncInfo, whatever the reply.
             if (_isStartSearch)
                 return;
             _isStartSearch = true;
@@ -525,37 +537,53 @@ namespace DocxParse.controls
             getSyncResHandler = new GetResSyncInvoke(this.resSynBLL.GetPaperSyncByInfo);
             AsyncCallback callBack = new AsyncCallback(this.AsyncCallbackGetResSyncInfo);
 
-            getSyncResHandler.BeginInvoke(this.tbxSyncResSearch.Text.Trim(), this.m_synccatid, this.m_syncsjnf, m_zjml, this.m_syncsort, this.m_syncifdesc, index.ToString(), GlobalPaper.MyResPageSize.ToString(), new AsyncCallback(AsyncCallbackGetResSyncInfo), getSyncResHandler);
+            // Pages of ResSearchPageSize, the size the pager is drawn with; the reply is handled on
+            // the UI thread.
+            getSyncResHandler.BeginInvoke(this.tbxSyncResSearch.Text.Trim(), this.m_synccatid, this.m_syncsjnf, m_zjml, this.m_syncsort, this.m_syncifdesc, index.ToString(), GlobalPaper.ResSearchPageSize.ToString(), new AsyncCallback(ar => this.BeginInvoke(new AsyncCallback(AsyncCallbackGetResSyncInfo), ar)), getSyncResHandler);
         }
 
         public void AsyncCallbackGetResSyncInfo(IAsyncResult asyncResult)
         {
-            NORNELOR.Entity.JsResResultSync jsRes = getSyncResHandler.EndInvoke(asyncResult);
-            // A reply marked unsuccessful ends the search silently. No message is shown, the pager
-            // is left as it was, and the list stays empty because it was cleared before the
-            // request.
-            if (jsRes != null && !jsRes.Success)
+            try
             {
+                NORNELOR.Entity.JsResResultSync jsRes = getSyncResHandler.EndInvoke(asyncResult);
+                // A reply marked unsuccessful ends the search silently. No message is shown, the pager
+                // is left as it was, and the list stays empty because it was cleared before the
+                // request.
+                if (jsRes != null && !jsRes.Success)
+                {
+                    this._isStartSearch = false;
+                    return;
+                }
+                // For synchronized papers, content[0] carries both the paging data (curpage, totalrow)
+                // and the records, unlike the "my papers" reply.
+                if (jsRes != null && jsRes.content != null && jsRes.content.Count > 0 && jsRes.content[0].records.Count > 0)
+                {
+                    this.pageCtrSyncRes.PageSize = GlobalPaper.ResSearchPageSize;
+                    this.pageCtrSyncRes.PageIndex = jsRes.content[0].curpage;
+                    this.pageCtrSyncRes.DrawControl(jsRes.content[0].totalrow);
+                    ptSynPaper.AddResultSyncChild(jsRes);
+                }
+                else
+                {
+                    this.pageCtrSyncRes.PageSize = GlobalPaper.ResSearchPageSize;
+                    this.pageCtrSyncRes.PageIndex = 0;
+                    this.pageCtrSyncRes.DrawControl(0);
+                    MessageBox.Show("未搜索到匹配的试卷！", "试卷搜索", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
                 this._isStartSearch = false;
-                return;
             }
-            // For synchronized papers, content[0] carries both the paging data (curpage, totalrow)
-            // and the records, unlike the "my papers" reply.
-            if (jsRes != null && jsRes.content != null && jsRes.content.Count > 0 && jsRes.content[0].records.Count > 0)
+            catch (System.Exception ex)
             {
-                this.pageCtrSyncRes.PageSize = GlobalPaper.ResSearchPageSize;
-                this.pageCtrSyncRes.PageIndex = jsRes.content[0].curpage;
-                this.pageCtrSyncRes.DrawControl(jsRes.content[0].totalrow);
-                ptSynPaper.AddResultSyncChild(jsRes);
-            }
-            else
-            {
-                this.pageCtrSyncRes.PageSize = GlobalPaper.ResSearchPageSize;
+                Logger.SysWriteLog("搜索同步试卷有错误，错误原因：" + ex.Message);
                 this.pageCtrSyncRes.PageIndex = 0;
                 this.pageCtrSyncRes.DrawControl(0);
-                MessageBox.Show("未搜索到匹配的试卷！", "试卷搜索", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                WDMessageBox.ShowError("搜索同步试卷有错误，错误原因：" + ex.Message);
             }
-            this._isStartSearch = false;
+            finally
+            {
+                this._isStartSearch = false;
+            }
         }
 
         private void pgControlSync_OnPageChanged(object sender, EventArgs e)

@@ -49,9 +49,8 @@ namespace DocxParse.controls
         string m_zjml = DocxParse.common.GlobalPaper.BasicResId;
         public UCQuestions()
         {
-            // The search callbacks below run on a thread-pool thread and still set pager
-            // properties and clear result lists directly. With this check switched off, Windows
-            // Forms does not raise its cross-thread exception for those calls.
+            // The search replies and the finished downloads are passed to the UI thread with
+            // BeginInvoke; this setting only switches off Windows Forms' cross-thread check.
             Control.CheckForIllegalCrossThreadCalls = false;
             InitializeComponent();
             AddTitleUnderline();
@@ -71,7 +70,9 @@ namespace DocxParse.controls
             cfSynchronRes.CustomResultList = m_CustomResResultList;
             this.cfMyRes.CustomResultList = this.m_CustomResMyResultList;
             // Textbook versions are requested in the background so the constructor does not wait
-            // for them.
+            // for them. The loaders post to this control with BeginInvoke, which needs the window
+            // handle, so it is made first.
+            IntPtr handle = this.Handle;
             System.Threading.Thread thread = new System.Threading.Thread(new System.Threading.ThreadStart(InitVesionLoad));
             thread.Start();
             // The filter lists are loaded the same way.
@@ -494,8 +495,10 @@ namespace DocxParse.controls
                 }
               
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                NORNELOR.Utils.Common.WDMessageBox.ShowError(ex.Message);
+            }
         }
         #endregion
 
@@ -559,7 +562,8 @@ namespace DocxParse.controls
             {
                 resResult.DownValue = 100;
                 resResult.StartDown = false;
-                InsertFileToDocument(resResult.DownPath);
+                // Raised on the download thread; the insert and its messages belong to the UI thread.
+                this.BeginInvoke(new Action<string>(InsertFileToDocument), resResult.DownPath);
             }
         }
 
@@ -649,16 +653,15 @@ namespace DocxParse.controls
             getResHandler.BeginInvoke(this.tbxMyResSearch.Text.Trim(), m_zylmMy, m_mtlxMy,
                 DocxParse.common.GlobalPaper.StudySectioinId, DocxParse.common.GlobalPaper.GradeId, DocxParse.common.GlobalPaper.SubjectId, m_zjml,
                 index.ToString(),DocxParse.common.GlobalPaper.MyResPageSize.ToString(),
-                new AsyncCallback(AsyncCallbackGetResMyInfo), getResHandler);
+                new AsyncCallback(ar => this.BeginInvoke(new AsyncCallback(AsyncCallbackGetResMyInfo), ar)), getResHandler);
         }
         public void AsyncCallbackGetResMyInfo(IAsyncResult asyncResult)
         {
             try
             {
-                // getResHandler is a field so this callback can call EndInvoke on the same
-                // delegate instance that began the call. A newer search replaces it, so the field
-                // always refers to the latest request.
-                JsResResultMy kselResults = getResHandler.EndInvoke(asyncResult);
+                // Runs on the UI thread. EndInvoke goes to the delegate that began this call, which
+                // travels as its state; the getResHandler field may already hold a newer search.
+                JsResResultMy kselResults = ((GetResMyInvoke)asyncResult.AsyncState).EndInvoke(asyncResult);
                 // For personal results, content[0] carries the paging data (curpage, totalcount)
                 // and content[1] carries the records. Both entries are required, so a response
                 // with a single content entry counts as "nothing found".
@@ -672,8 +675,7 @@ namespace DocxParse.controls
                 else
                 {
                     // With no results, the pager is reset to page 0 and 0 records, and the user is
-                    // told nothing matched. Failures inside EndInvoke are only logged, with no
-                    // message shown.
+                    // told nothing matched. A failed request resets it the same way and is shown.
                     this.pageCtrMyRes.PageIndex = 0;
                     this.pageCtrMyRes.RecordCount = 0;
                     System.Windows.Forms.MessageBox.Show("未搜索到匹配的试题", "我的试题搜索", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
@@ -682,6 +684,9 @@ namespace DocxParse.controls
             catch (Exception ex)
             {
                 Logger.SysWriteLog("搜索我的试题有错误，错误原因：" + ex.Message);
+                this.pageCtrMyRes.PageIndex = 0;
+                this.pageCtrMyRes.RecordCount = 0;
+                NORNELOR.Utils.Common.WDMessageBox.ShowError("搜索我的试题有错误，错误原因：" + ex.Message);
             }
         }
 
@@ -748,45 +753,61 @@ namespace DocxParse.controls
 
             // Sort order and the descending flag ("1") are sent with every cloud search. The
             // chapter filter comes only from a leaf picked in the directory tree.
+            // Pages of ResSearchPageSize, the size the pager is drawn with.
             getSyncResHandler.BeginInvoke(this.tbxSyncResSearch.Text.Trim(), m_synccatid, m_syncmediatype, m_synczjmlid, m_syncsort,m_syncifdesc,
-                index.ToString(), DocxParse.common.GlobalPaper.MyResPageSize.ToString(),
-                 new AsyncCallback(AsyncCallbackGetResSyncInfo), getSyncResHandler);
+                index.ToString(), DocxParse.common.GlobalPaper.ResSearchPageSize.ToString(),
+                 new AsyncCallback(ar => this.BeginInvoke(new AsyncCallback(AsyncCallbackGetResSyncInfo), ar)), getSyncResHandler);
         }
         /// <summary>
-        /// Runs on a thread-pool thread, not the UI thread. Every path that finishes must set
-        /// _isStartSearch back to false. If it stays true, StartSearchSyncRecource returns at once
-        /// and no further cloud search or page change is ever sent.
+        /// Runs on the UI thread, posted there by the request's callback. Every path, a failed
+        /// request included, sets _isStartSearch back to false. If it stayed true,
+        /// StartSearchSyncRecource would return at once and no further cloud search or page change
+        /// would be sent.
         /// </summary>
         public void AsyncCallbackGetResSyncInfo(IAsyncResult asyncResult)
         {
-            JsResResultSync syncResults = getSyncResHandler.EndInvoke(asyncResult);
-            // A failed or missing response ends the search silently, with no message box, but
-            // still releases the search flag.
-            if (syncResults == null || !syncResults.Success)
+            try
             {
-                this._isStartSearch = false;
-                return;
-            }
+                JsResResultSync syncResults = getSyncResHandler.EndInvoke(asyncResult);
+                // A failed or missing response ends the search silently, with no message box, but
+                // still releases the search flag.
+                if (syncResults == null || !syncResults.Success)
+                {
+                    this._isStartSearch = false;
+                    return;
+                }
 
-            // For cloud results, content[0] carries both the paging data (curpage, totalrow) and
-            // the records. An empty records list is treated the same as no content.
-            if (syncResults != null && syncResults.content != null && syncResults.content.Count > 0 && syncResults.content[0].records.Count>0)
-            {
-                this.pageCtrSyncRes.PageSize = DocxParse.common.GlobalPaper.ResSearchPageSize;
-                this.pageCtrSyncRes.PageIndex = syncResults.content[0].curpage;
-                this.pageCtrSyncRes.DrawControl(syncResults.content[0].totalrow);
-                this.cfSynchronRes.AddResultSyncChild(syncResults);
+                // For cloud results, content[0] carries both the paging data (curpage, totalrow) and
+                // the records. An empty records list is treated the same as no content.
+                if (syncResults != null && syncResults.content != null && syncResults.content.Count > 0 && syncResults.content[0].records.Count>0)
+                {
+                    this.pageCtrSyncRes.PageSize = DocxParse.common.GlobalPaper.ResSearchPageSize;
+                    this.pageCtrSyncRes.PageIndex = syncResults.content[0].curpage;
+                    this.pageCtrSyncRes.DrawControl(syncResults.content[0].totalrow);
+                    this.cfSynchronRes.AddResultSyncChild(syncResults);
+                }
+                else
+                {
+                    // With no results, the pager is redrawn with zero records and page 0 before the
+                    // user is told nothing matched.
+                    this.pageCtrSyncRes.PageSize = DocxParse.common.GlobalPaper.ResSearchPageSize;
+                    this.pageCtrSyncRes.PageIndex = 0;
+                    this.pageCtrSyncRes.DrawControl(0);
+                    System.Windows.Forms.MessageBox.Show("未搜索到匹配的试题！", "试题搜索", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                }
+                this._isStartSearch = false;
             }
-            else
+            catch (Exception ex)
             {
-                // With no results, the pager is redrawn with zero records and page 0 before the
-                // user is told nothing matched.
-                this.pageCtrSyncRes.PageSize = DocxParse.common.GlobalPaper.ResSearchPageSize;
+                Logger.SysWriteLog("搜索同步试题有错误，错误原因：" + ex.Message);
                 this.pageCtrSyncRes.PageIndex = 0;
                 this.pageCtrSyncRes.DrawControl(0);
-                System.Windows.Forms.MessageBox.Show("未搜索到匹配的试题！", "试题搜索", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                NORNELOR.Utils.Common.WDMessageBox.ShowError("搜索同步试题有错误，错误原因：" + ex.Message);
             }
-            this._isStartSearch = false;
+            finally
+            {
+                this._isStartSearch = false;
+            }
         }
 
         private void pgControlSync_OnPageChanged(object sender, EventArgs e)
