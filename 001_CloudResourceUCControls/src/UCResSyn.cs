@@ -65,9 +65,8 @@ namespace CloudResource.UCControls
         /// </summary>
         public UCResSyn()
         {
-            // The search callbacks below run on a worker thread and write straight to the pager
-            // and list controls. This setting turns off the WinForms cross-thread check that would
-            // otherwise throw there.
+            // The search replies and the finished downloads are passed to the UI thread with
+            // BeginInvoke; this setting only turns off the WinForms cross-thread check.
             Control.CheckForIllegalCrossThreadCalls = false;
             InitializeComponent();
 
@@ -83,7 +82,9 @@ namespace CloudResource.UCControls
             cfMyRes.CustomResultList = m_CustomResMyResultList;
             // Each of these threads only posts a call back through the control's BeginInvoke. The
             // BLL method itself runs on the UI thread when the message loop reaches it, so the
-            // combo boxes are filled there.
+            // combo boxes are filled there. BeginInvoke needs the window handle, so it is made
+            // first.
+            IntPtr handle = this.Handle;
             Thread issuerThread = new Thread(InitVesionLoad);
             issuerThread.Start();
             Thread mesiaLoadThread = new Thread(InitMediaTypeLoad);
@@ -285,10 +286,11 @@ namespace CloudResource.UCControls
         void downFileHelper_DownloadCompleteEvent(string filename, CustomResResult resResult)
         {
             // Progress is reset and the download flag cleared before inserting, so the list item
-            // stops showing a download in progress.
+            // stops showing a download in progress. The event comes on the download thread; the
+            // insert and its messages belong to the UI thread.
             resResult.DownValue = 0;
             resResult.StartDown = false;
-            InsertFileToDocument(filename);
+            BeginInvoke(new Action<string>(InsertFileToDocument), filename);
         }
 
         void downFileHelper_DownLoadValueChangeEvent(CustomResResult resResult, long currentSize, long totalSize)
@@ -372,8 +374,8 @@ namespace CloudResource.UCControls
             // The old results are cleared before the request is sent, so the list stays empty
             // until the reply arrives.
             cfMyRes.ClearResult();
-            // The callback calls EndInvoke through this field, so it must still hold the delegate
-            // that started this call.
+            // The callback calls EndInvoke on the delegate passed as the call's state, so a newer
+            // search in this field does not disturb it. The reply is handled on the UI thread.
             getResHandler = new GetResMyInvoke(resSynBLL.GetResMyByInfo);//开始异步调用
             AsyncCallback resMyCallBack = new AsyncCallback(AsyncCallbackGetResMyInfo);//resMyCallBack 是回调方法的引用 
             getResHandler.BeginInvoke(
@@ -386,7 +388,7 @@ namespace CloudResource.UCControls
                 m_zjml,
                 index.ToString(), 
                 GlobalPaper.MyResPageSize.ToString(), 
-                new AsyncCallback(AsyncCallbackGetResMyInfo), 
+                new AsyncCallback(ar => BeginInvoke(new AsyncCallback(AsyncCallbackGetResMyInfo), ar)), 
                 getResHandler);
         }
         /// <summary>
@@ -397,7 +399,7 @@ namespace CloudResource.UCControls
         {
             try
             {
-                JsResResultMy jsResResultMy = getResHandler.EndInvoke(asyncResult);
+                JsResResultMy jsResResultMy = ((GetResMyInvoke)asyncResult.AsyncState).EndInvoke(asyncResult);
                 // In a my-resources reply, content[0] carries the paging (curpage, totalcount) and
                 // content[1] carries the records. At least two entries and one record are needed
                 // to show a page.
@@ -419,8 +421,11 @@ namespace CloudResource.UCControls
             }
             catch (Exception ex)
             {
-                // Failures here are only logged; the user sees an empty list with no message.
+                // A failure is logged, the pager is reset as for no results, and the user is told.
                 Logger.SysWriteLog("搜索我的资源有错误，错误原因：" + ex.Message);
+                pageCtrMyRes.PageIndex = 0;
+                this.pageCtrMyRes.RecordCount = 0;
+                WDMessageBox.ShowError("搜索我的资源有错误，错误原因：" + ex.Message);
             }
            
         }
@@ -479,8 +484,8 @@ namespace CloudResource.UCControls
         private void StartSearchSyncRecource(int index)
         {
             // While a sync search is pending, further requests, including page changes, are
-            // dropped rather than queued. The flag is cleared on both return paths of
-            // AsyncCallbackGetResSyncInfo.
+            // dropped rather than queued. The flag is cleared on every path of
+            // AsyncCallbackGetResSyncInfo, a failed request included.
             if (_isStartSearch) return;//搜索完成之后才进行操作
             _isStartSearch = true;
             cfSynchronRes.ClearResult();
@@ -500,7 +505,7 @@ namespace CloudResource.UCControls
                 m_syncifdesc,
                 index.ToString(), 
                 GlobalPaper.MyResPageSize.ToString(), 
-                new AsyncCallback(AsyncCallbackGetResSyncInfo), 
+                new AsyncCallback(ar => BeginInvoke(new AsyncCallback(AsyncCallbackGetResSyncInfo), ar)), 
                 getSyncResHandler);
         }
         /// <summary>
@@ -509,31 +514,45 @@ namespace CloudResource.UCControls
         /// <param name="asyncResult"></param>
         public void AsyncCallbackGetResSyncInfo(IAsyncResult asyncResult)
         {
-            JsResResultSync resResultListTBSC = getSyncResHandler.EndInvoke(asyncResult);
-            // A reply that reports failure ends the search silently. The list stays cleared and
-            // the pager keeps its previous state.
-            if (resResultListTBSC != null && !resResultListTBSC.Success)
+            try
             {
+                JsResResultSync resResultListTBSC = getSyncResHandler.EndInvoke(asyncResult);
+                // A reply that reports failure ends the search silently. The list stays cleared and
+                // the pager keeps its previous state.
+                if (resResultListTBSC != null && !resResultListTBSC.Success)
+                {
+                    _isStartSearch = false;
+                    return;
+                }
+                // Unlike the my-resources reply, a sync reply carries both the paging and the records
+                // in content[0], and the total is read from totalrow.
+                if (resResultListTBSC != null && resResultListTBSC.content != null && resResultListTBSC.content.Count > 0 && resResultListTBSC.content[0].records.Count > 0)
+                {
+                    pageCtrSyncRes.PageSize = GlobalPaper.MyResPageSize;
+                    pageCtrSyncRes.PageIndex = resResultListTBSC.content[0].curpage;
+                    this.pageCtrSyncRes.DrawControl(resResultListTBSC.content[0].totalrow);
+                    cfSynchronRes.AddResultSyncChild(resResultListTBSC);
+                }
+                else
+                {
+                    pageCtrSyncRes.PageSize = GlobalPaper.MyResPageSize;
+                    pageCtrSyncRes.PageIndex = 0;
+                    this.pageCtrSyncRes.DrawControl(0);
+                    MessageBox.Show("未搜索到匹配的资源！", "资源搜索", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                }
                 _isStartSearch = false;
-                return;
             }
-            // Unlike the my-resources reply, a sync reply carries both the paging and the records
-            // in content[0], and the total is read from totalrow.
-            if (resResultListTBSC != null && resResultListTBSC.content != null && resResultListTBSC.content.Count > 0 && resResultListTBSC.content[0].records.Count > 0)
+            catch (Exception ex)
             {
-                pageCtrSyncRes.PageSize = GlobalPaper.MyResPageSize;
-                pageCtrSyncRes.PageIndex = resResultListTBSC.content[0].curpage;
-                this.pageCtrSyncRes.DrawControl(resResultListTBSC.content[0].totalrow);
-                cfSynchronRes.AddResultSyncChild(resResultListTBSC);
-            }
-            else
-            {
-                pageCtrSyncRes.PageSize = GlobalPaper.MyResPageSize;
+                Logger.SysWriteLog("搜索同步资源有错误，错误原因：" + ex.Message);
                 pageCtrSyncRes.PageIndex = 0;
                 this.pageCtrSyncRes.DrawControl(0);
-                MessageBox.Show("未搜索到匹配的资源！", "资源搜索", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                WDMessageBox.ShowError("搜索同步资源有错误，错误原因：" + ex.Message);
             }
-            _isStartSearch = false;
+            finally
+            {
+                _isStartSearch = false;
+            }
         }
         /// <summary>
         /// 同步分页事件
