@@ -254,7 +254,7 @@ namespace NORNELOR.Controls
           // maximize only when the window can be resized and HasMaxSize is true.
           m_titleBar.MouseLeftButtonDown += delegate(object sender, MouseButtonEventArgs args)
           {
-            if (args.ClickCount == 2 && ResizeMode != ResizeMode.CanMinimize && HasMaxSize)
+            if (args.ClickCount == 2 && ResizeMode != ResizeMode.CanMinimize && ResizeMode != ResizeMode.NoResize && HasMaxSize)
             {
               //窗体状态设置
               WindowStateChanging();
@@ -399,6 +399,18 @@ namespace NORNELOR.Controls
     protected virtual void Close()
     {
       base.Close();
+    }
+
+    /// <summary>
+    /// A state changed by the keyboard, the system menu or the taskbar updates the buttons too.
+    /// </summary>
+    protected override void OnStateChanged(EventArgs e)
+    {
+      base.OnStateChanged(e);
+      if (m_maxBtn != null)
+      {
+        WindowStateChanged();
+      }
     }
 
     public virtual void WindowStateChanging()

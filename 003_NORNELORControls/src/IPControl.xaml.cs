@@ -463,17 +463,18 @@ namespace NORNELOR.Controls
             }
             else if (Keyboard.Modifiers == ModifierKeys.Alt)
             {
-                if (e.Key == Key.T)
+                // With Alt held the key arrives as a system key.
+                if (e.SystemKey == Key.T)
                 {
                     Cut();
                     isHandled = true;
                 }
-                else if (e.Key == Key.C)
+                else if (e.SystemKey == Key.C)
                 {
                     Copy();
                     isHandled = true;
                 }
-                else if (e.Key == Key.P)
+                else if (e.SystemKey == Key.P)
                 {
                     Paste();
                     txtSub4.Focus();

@@ -95,10 +95,13 @@ namespace NORNELOR.Controls
                         textBox.Text = textBox.Text.Remove(offset, textChange.AddedLength);
                         textBox.Select(offset, 0);
                     }
-                    else
+                    else if (textBox.Text != num.ToString())
                     {   
-                        // For example, "0012" becomes "12".
+                        // For example, "0012" becomes "12". The caret stays after the typed digits,
+                        // moved back by the zeros removed in front of it.
+                        int removed = textBox.Text.Length - num.ToString().Length;
                         textBox.Text = num.ToString();
+                        textBox.Select(System.Math.Max(0, offset + textChange.AddedLength - removed), 0);
                     }
                 }
                 else

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using NORNELOR.Controls.UserControls;
 using NORNELOR.Controls.WinControls;
 using Xunit;
 
@@ -39,6 +41,18 @@ namespace NORNELOR.Tests
                 go.PerformClick();
                 Assert.Equal(new[] { 3 }, jumped);
                 Assert.Equal(new[] { 2 }, changed);
+            }
+        }
+
+        [Fact]
+        public void PanelDrawsItsSquareBorder()
+        {
+            using (CustomPanel panel = new CustomPanel { BorderColor = Color.Red, Width = 40, Height = 30 })
+            using (Bitmap bmp = new Bitmap(40, 30))
+            {
+                panel.DrawToBitmap(bmp, new Rectangle(0, 0, 40, 30));
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(0, 15).ToArgb());
+                Assert.Equal(Color.Red.ToArgb(), bmp.GetPixel(39, 15).ToArgb());
             }
         }
     }

@@ -102,7 +102,7 @@ namespace NORNELOR.Controls.UserControls
             }
             else
             {
-                ControlPaint.DrawBorder(g, e.ClipRectangle, _BorderColor, ButtonBorderStyle.None);
+                ControlPaint.DrawBorder(g, this.ClientRectangle, _BorderColor, ButtonBorderStyle.Solid);
             }
         }
 
