@@ -47,14 +47,6 @@ namespace IAddin.OfficeOperate
 
             // An image that cannot be read stops the insert above, so its error reaches the
             // caller instead of a zero-sized shape.
-            if (width1 == "")
-            {
-                width1 = "0";
-            }
-            if (height1 == "")
-            {
-                height1 = "0";
-            }
             System.Object oRange = OfficeCache.WordApplication.Selection.Range;
             System.Object oLinkToFile = false;
             System.Object oSaveWithDocument = true;

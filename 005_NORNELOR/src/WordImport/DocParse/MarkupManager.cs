@@ -154,7 +154,5 @@ namespace NORNELOR.WordImport.DocParse
             currentParagraph.InsertText(index, replaceAfter, false, MarkupFont.FormatContent);
             currentParagraph.RemoveText(index + 1, 1, false);
         }
-
-       private MarkupTemplate mt = new MarkupTemplate();
     }
 }

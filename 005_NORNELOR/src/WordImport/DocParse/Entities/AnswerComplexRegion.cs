@@ -88,7 +88,7 @@ namespace NORNELOR.WordImport.DocParse.Entities
                         child = new AnswerOption(index.ToString(), String.Empty);
                         // The content starts after "(1)" and the separator character that usually
                         // follows it; text written right after the bracket is kept whole.
-                        int start = answerHtml.Length > 3 && "、．.>,".IndexOf(answerHtml[3]) > -1 ? 4 : 3;
+                        int start = answerHtml.Length > 3 && Rules.FormatRule_Standard._checkChar.Contains(answerHtml[3]) ? 4 : 3;
                         if (answerHtml.Length > start)
                         {
                             child.OptionHTML = answerHtml.Substring(start, answerHtml.Length - start);

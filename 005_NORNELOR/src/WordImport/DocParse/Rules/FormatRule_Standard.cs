@@ -15,9 +15,9 @@ namespace NORNELOR.WordImport.DocParse.Rules
     {
         /// <summary>
         /// Characters accepted as the separator after a leading question number; each is swapped
-        /// for the title's first split mark.
+        /// for the title's first split mark. AnswerComplexRegion skips one after a "(n)" number.
         /// </summary>
-        private static List<char> _checkChar = new char[] { '、', '．', '.', '>', ',' }.ToList();
+        internal static List<char> _checkChar = new char[] { '、', '．', '.', '>', ',' }.ToList();
 
         /// <summary>
         /// 试题文件的格式化处理
