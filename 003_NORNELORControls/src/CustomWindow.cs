@@ -22,7 +22,7 @@ namespace NORNELOR.Controls
   public class CustomWindow : Window
   {
     /// <summary>
-    /// None of these registrations gives metadata, so the bool properties default to false. A
+    /// The bool registrations give no metadata, so the bool properties default to false. A
     /// window therefore has no grip, minimize, maximize or close button, and a disabled close
     /// binding, unless the caller sets them. TitleBarVisibility defaults to Visible, the first enum
     /// value.
@@ -41,7 +41,8 @@ namespace NORNELOR.Controls
     /// </summary>
     private bool m_clientAreaIsNull;
 
-    public static DependencyProperty TitleBarVisibilityProperty = DependencyProperty.Register("TitleBarVisibility",typeof(Visibility),typeof(CustomWindow));
+    public static DependencyProperty TitleBarVisibilityProperty = DependencyProperty.Register("TitleBarVisibility",typeof(Visibility),typeof(CustomWindow),
+      new PropertyMetadata(Visibility.Visible, (d, e) => ((CustomWindow)d).TitleBarVisibility = (Visibility)e.NewValue));
 
     public static DependencyProperty HasCloseButtonProperty = DependencyProperty.Register("HasCloseButton", typeof(bool), typeof(CustomWindow));
 
@@ -89,8 +90,8 @@ namespace NORNELOR.Controls
       set
       {
         SetValue(TitleBarVisibilityProperty, value);
-        // This margin logic runs only when the CLR setter is used. Setting the value through
-        // SetValue, a binding or a style skips it.
+        // The property's change callback calls this setter, so a value set through SetValue, a
+        // binding or a style also updates the margin; setting the same value again changes nothing.
         if (m_clientArea != null)
         {
           if (this.TitleBarVisibility == Visibility.Collapsed)
