@@ -24,8 +24,8 @@ namespace CloudResource.UCControls
         private GetResMyInvoke getResHandler;
         private GetResSyncInvoke getSyncResHandler;
 
-        CloudResource.WPFControls.PaperTemplate cfSynchronRes = new CloudResource.WPFControls.PaperTemplate();
-        CloudResource.WPFControls.PaperTemplate cfMyRes = new CloudResource.WPFControls.PaperTemplate();
+        CloudResource.WPFControls.PaperTemplate ptSynchronRes = new CloudResource.WPFControls.PaperTemplate();
+        CloudResource.WPFControls.PaperTemplate ptMyRes = new CloudResource.WPFControls.PaperTemplate();
 
         RestResSynBLL resSynBLL = new RestResSynBLL();
         #region 我的资源参数
@@ -73,13 +73,13 @@ namespace CloudResource.UCControls
             this.AddTitleUnderline();
             EventLoad();
             this.Load += new EventHandler(UCResSyn_Load);
-            ehSynchronRes.Child = cfSynchronRes;
-            ehMyRes.Child = cfMyRes;
+            ehSynchronRes.Child = ptSynchronRes;
+            ehMyRes.Child = ptMyRes;
             tvwDirectory.ShowLines = true;
             tvwDirectory.ShowPlusMinus = true;
             tvwDirectory.ImageList = tvwImage;
-            cfSynchronRes.CustomResultList = m_CustomResResultList;
-            cfMyRes.CustomResultList = m_CustomResMyResultList;
+            ptSynchronRes.CustomResultList = m_CustomResResultList;
+            ptMyRes.CustomResultList = m_CustomResMyResultList;
             // Each of these threads only posts a call back through the control's BeginInvoke. The
             // BLL method itself runs on the UI thread when the message loop reaches it, so the
             // combo boxes are filled there. BeginInvoke needs the window handle, so it is made
@@ -108,8 +108,8 @@ namespace CloudResource.UCControls
         #region ResLoad 页面加载
         private void EventLoad()
         {
-            cfSynchronRes.ListItemMouseDoubleClickEvent += new WPFControls.PaperTemplate.dListItemMouseDoubleClick(cfSynchronRes_ListItemMouseDoubleClickEvent);
-            cfMyRes.ListItemMouseDoubleClickEvent += new WPFControls.PaperTemplate.dListItemMouseDoubleClick(cfSynchronRes_ListItemMouseDoubleClickEvent);
+            ptSynchronRes.ListItemMouseDoubleClickEvent += new WPFControls.PaperTemplate.dListItemMouseDoubleClick(ptSynchronRes_ListItemMouseDoubleClickEvent);
+            ptMyRes.ListItemMouseDoubleClickEvent += new WPFControls.PaperTemplate.dListItemMouseDoubleClick(ptSynchronRes_ListItemMouseDoubleClickEvent);
             cbxVersion.SelectedIndexChanged += new EventHandler(cbxVersion_SelectedIndexChanged);
             tvwDirectory.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(tvwDirectory_NodeMouseDoubleClick);
             tbxSyncResSearch.KeyDown += new KeyEventHandler(tbxSyncResSearch_KeyDown);
@@ -123,7 +123,7 @@ namespace CloudResource.UCControls
             btnMySearch.Click += new EventHandler(btnMySearch_Click);
             pageCtrMyRes.OnPageChanged += new EventHandler(pageCtrMyRes_OnPageChanged);
             pageCtrMyRes.OnGoToPageChanged += new NORNELOR.Controls.WinControls.PagerCtrl.delegateGoToPage(pageCtrMyRes_OnGoToPageChanged);
-            pageCtrSyncRes.OnPageChanged += new EventHandler(pgControlSync_OnPageChanged);
+            pageCtrSyncRes.OnPageChanged += new EventHandler(pageCtrSyncRes_OnPageChanged);
             pageCtrSyncRes.OnGoToPageChanged += new NORNELOR.Controls.WinControls.PagerCtrl.delegateGoToPage(pageCtrSyncRes_OnGoToPageChanged);
         }
 
@@ -241,7 +241,7 @@ namespace CloudResource.UCControls
         /// Otherwise it is downloaded on a new thread and inserted when the download completes. An
         /// empty DownUrl shows an error and nothing is inserted.
         /// </summary>
-        void cfSynchronRes_ListItemMouseDoubleClickEvent(CustomResResult resResultSelect)
+        void ptSynchronRes_ListItemMouseDoubleClickEvent(CustomResResult resResultSelect)
         {
             if (resResultSelect != null)
             {
@@ -373,11 +373,10 @@ namespace CloudResource.UCControls
         {
             // The old results are cleared before the request is sent, so the list stays empty
             // until the reply arrives.
-            cfMyRes.ClearResult();
+            ptMyRes.ClearResult();
             // The callback calls EndInvoke on the delegate passed as the call's state, so a newer
             // search in this field does not disturb it. The reply is handled on the UI thread.
             getResHandler = new GetResMyInvoke(resSynBLL.GetResMyByInfo);//开始异步调用
-            AsyncCallback resMyCallBack = new AsyncCallback(AsyncCallbackGetResMyInfo);//resMyCallBack 是回调方法的引用 
             getResHandler.BeginInvoke(
                 tbxMyResSearch.Text.Trim(),
                 m_zylmMy,
@@ -409,7 +408,7 @@ namespace CloudResource.UCControls
                     pageCtrMyRes.PageSize = GlobalPaper.MyResPageSize;
                     pageCtrMyRes.PageIndex = jsResResultMy.content[0].curpage;
                     this.pageCtrMyRes.DrawControl(jsResResultMy.content[0].totalcount);
-                    cfMyRes.AddResultMyChild(jsResResultMy);
+                    ptMyRes.AddResultMyChild(jsResResultMy);
                 }
                 else
                 {
@@ -488,11 +487,10 @@ namespace CloudResource.UCControls
             // AsyncCallbackGetResSyncInfo, a failed request included.
             if (_isStartSearch) return;//搜索完成之后才进行操作
             _isStartSearch = true;
-            cfSynchronRes.ClearResult();
+            ptSynchronRes.ClearResult();
 
 
             getSyncResHandler = new GetResSyncInvoke(resSynBLL.GetResSyncByInfo);//开始异步调用
-            AsyncCallback gridCallBack = new AsyncCallback(AsyncCallbackGetResSyncInfo);//gridCallBack 是回调方法的引用 
 
             // The sync search also sends GlobalPaper.MyResPageSize as the page size, so both
             // tabs page the same way.
@@ -531,7 +529,7 @@ namespace CloudResource.UCControls
                     pageCtrSyncRes.PageSize = GlobalPaper.MyResPageSize;
                     pageCtrSyncRes.PageIndex = resResultListTBSC.content[0].curpage;
                     this.pageCtrSyncRes.DrawControl(resResultListTBSC.content[0].totalrow);
-                    cfSynchronRes.AddResultSyncChild(resResultListTBSC);
+                    ptSynchronRes.AddResultSyncChild(resResultListTBSC);
                 }
                 else
                 {
@@ -559,7 +557,7 @@ namespace CloudResource.UCControls
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void pgControlSync_OnPageChanged(object sender, EventArgs e)
+        private void pageCtrSyncRes_OnPageChanged(object sender, EventArgs e)
         {
             StartSearchSyncRecource(pageCtrSyncRes.PageIndex);
         }
@@ -574,17 +572,13 @@ namespace CloudResource.UCControls
         /// <param name="path"></param>
         private void InsertFileToDocument(string path)
         {
-            bool isProtect = false;
-            if (!isProtect)
+            // Every insert uses the shared 300 x 200 media size set in the constructor. A
+            // false return shows the editor's own error text.
+            if (!_officeEditor.Insert(path, _mediaProperty))
             {
-                // Every insert uses the shared 300 x 200 media size set in the constructor. A
-                // false return shows the editor's own error text.
-                if (!_officeEditor.Insert(path, _mediaProperty))
-                {
-                    WDMessageBox.ShowError(_officeEditor.Error);
-                    return;
-                } 
-            }
+                WDMessageBox.ShowError(_officeEditor.Error);
+                return;
+            } 
         }
 
         #endregion
