@@ -39,8 +39,8 @@ namespace NORNELOR.Tests
         private void generate(string count)
         {
             Ui.Find<ComboBox>(_pane, "cbQuestionType").SelectedValue = typeof(QuestionSelect);
-            Ui.Find<TextBox>(_pane, "tbQuestionQuality").Text = count;
-            Ui.Find<TextBox>(_pane, "tbQuestionOptionQuality").Text = "4";
+            Ui.Find<TextBox>(_pane, "tbQuestionCount").Text = count;
+            Ui.Find<TextBox>(_pane, "tbQuestionOptionCount").Text = "4";
             Ui.Find<TextBox>(_pane, "tbStartQuestionID").Text = "1";
             foreach (string box in new[] { "cbDifficulty", "cbImportant", "cbKnowLedgePoint", "cbSectionDirectory" })
                 Ui.Find<CheckBox>(_pane, box).Checked = false;
@@ -152,7 +152,7 @@ namespace NORNELOR.Tests
         public void ShortAnswerTakesItsSubQuestionCount()
         {
             Ui.Find<ComboBox>(_pane, "cbQuestionType").SelectedValue = typeof(QuestionExplain);
-            TextBox count = Ui.Find<TextBox>(_pane, "tbQuestionOptionQuality");
+            TextBox count = Ui.Find<TextBox>(_pane, "tbQuestionOptionCount");
             Assert.True(count.Visible);
             count.Text = "2";
             Ui.Find<Button>(_pane, "btnCreateQuestion").PerformClick();

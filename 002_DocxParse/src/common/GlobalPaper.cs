@@ -9,9 +9,9 @@ namespace DocxParse.common
         /// These ids are read from StageConfig once, when this class is first used. Later stage,
         /// grade or course changes are not seen here unless these fields are reassigned.
         /// </summary>
-        public static string StudySectioinId = ((AbstractAttribute)StageConfig.Stage).ID;
-        public static string GradeId = ((AbstractAttribute)StageConfig.Grade).ID;
-        public static string SubjectId = ((AbstractAttribute)StageConfig.Course).ID;
+        public static string StudySectioinId = StageConfig.Stage.ID;
+        public static string GradeId = StageConfig.Grade.ID;
+        public static string SubjectId = StageConfig.Course.ID;
         /// <summary>
         /// 我的资源页尺寸
         /// </summary>

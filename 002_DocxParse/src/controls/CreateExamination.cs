@@ -80,10 +80,10 @@ namespace DocxParse.controls
             var selectedType = cbQuestionType.SelectedValue;
             #region 参数验证
             int total;
-            if (!int.TryParse(tbQuestionQuality.Text, out total))
+            if (!int.TryParse(tbQuestionCount.Text, out total))
             {
                 WDMessageBox.ShowError("试题数量应为数字！");
-                tbQuestionQuality.Focus();
+                tbQuestionCount.Focus();
                 return;
             }
             // The lower bound is exclusive. With these limits 1 to 50 questions are accepted,
@@ -91,7 +91,7 @@ namespace DocxParse.controls
             if (total > PerQuestionTypeTotalMax || total <= PerQuestionTypeTotalMin)
             {
                 WDMessageBox.ShowError(string.Format("每次生成试题的数量应在{0}到{1}题以内！", PerQuestionTypeTotalMin, PerQuestionTypeTotalMax));
-                tbQuestionQuality.Focus();
+                tbQuestionCount.Focus();
                 return;
             }
             int currentid;
@@ -110,17 +110,17 @@ namespace DocxParse.controls
             int optionCount;
             if (selectedType.Equals(typeof(QuestionSelect)))
             {
-                if (!int.TryParse(tbQuestionOptionQuality.Text, out optionCount))
+                if (!int.TryParse(tbQuestionOptionCount.Text, out optionCount))
                 {
                     WDMessageBox.ShowError("选项个数应为数字！");
-                    tbQuestionOptionQuality.Focus();
+                    tbQuestionOptionCount.Focus();
                     return;
                 }
                 // Both bounds are inclusive, so a single-choice question takes 2 to 6 options.
                 if (optionCount > PerQuestionSelectOptionsMax || optionCount < PerQuestionSelectOptionsMin)
                 {
                     WDMessageBox.ShowError(string.Format("选择题的选项数量应在{0}到{1}个以内！", PerQuestionSelectOptionsMin, PerQuestionSelectOptionsMax));
-                    tbQuestionOptionQuality.Focus();
+                    tbQuestionOptionCount.Focus();
                     return;
                 }
                 _creater = new QuestionSelectCreater(ComponentCache.Instance.SearchKey, ComponentCache.Instance.SearchKey.SelectOptionConfig.Current.Type, optionCount);
@@ -129,10 +129,10 @@ namespace DocxParse.controls
             if (selectedType.Equals(typeof(QuestionExplain)))
             {
                 //解答题个数
-                if (!int.TryParse(tbQuestionOptionQuality.Text, out optionCount))
+                if (!int.TryParse(tbQuestionOptionCount.Text, out optionCount))
                 {
                     WDMessageBox.ShowError("子问题个数应为数字！");
-                    tbQuestionOptionQuality.Focus();
+                    tbQuestionOptionCount.Focus();
                     return;
                 }
                 _creater = new QuestionExplainCreater(ComponentCache.Instance.SearchKey, OptionType.Num1, optionCount);
@@ -140,17 +140,17 @@ namespace DocxParse.controls
             //多选题
             if (selectedType.Equals(typeof(QuestionMultiSelect)))
             {
-                if (!int.TryParse(tbQuestionOptionQuality.Text, out optionCount))
+                if (!int.TryParse(tbQuestionOptionCount.Text, out optionCount))
                 {
                     WDMessageBox.ShowError("选项个数应为数字！");
-                    tbQuestionOptionQuality.Focus();
+                    tbQuestionOptionCount.Focus();
                     return;
                 }
                 // Both bounds are inclusive, so a multiple-choice question takes 2 to 8 options.
                 if (optionCount > PerQuestionMultiSelectOptionsMax || optionCount < PerQuestionMultiSelectOptionsMin)
                 {
                     WDMessageBox.ShowError(string.Format("多选题的选项数量应在{0}到{1}个以内！", PerQuestionMultiSelectOptionsMin, PerQuestionMultiSelectOptionsMax));
-                    tbQuestionOptionQuality.Focus();
+                    tbQuestionOptionCount.Focus();
                     return;
                 }
                 _creater = new QuestionMutilSelectCreater(ComponentCache.Instance.SearchKey, ComponentCache.Instance.SearchKey.SelectOptionConfig.Current.Type, optionCount);
@@ -286,7 +286,7 @@ namespace DocxParse.controls
             // SendMessage is synchronous, so the worker waits until the progress window has
             // handled the message. The percent travels as the wParam and the text in the data
             // structure.
-            TrafficMsg.SendMessage(frmHandle, 200, percent, ref cds);
+            TrafficMsg.SendMessage(frmHandle, TrafficMsg.WM_PROGRESS, percent, ref cds);
         }
 
         /// <summary>
@@ -489,7 +489,7 @@ namespace DocxParse.controls
                 SetComplexState(false, 0, true);
                 // Row 8 holds the option-count box. A height of 0 hides the row and 36 shows it.
                 tlpExamCreater.RowStyles[8].Height = 0;
-                tbQuestionOptionQuality.Visible = false;
+                tbQuestionOptionCount.Visible = false;
             }
             if (selectedType.Equals(typeof(QuestionSelect)))
             {
@@ -497,7 +497,7 @@ namespace DocxParse.controls
                 tlpExamCreater.RowStyles[8].Height = 36;
                 lblQuestionType.Text = "单选";
                 lbOptions.Text = "个选项";
-                tbQuestionOptionQuality.Visible = true;
+                tbQuestionOptionCount.Visible = true;
             }
             if (selectedType.Equals(typeof(QuestionExplain)))
             {
@@ -506,7 +506,7 @@ namespace DocxParse.controls
                 tlpExamCreater.RowStyles[8].Height = 36;
                 lblQuestionType.Text = "简答";
                 lbOptions.Text = "个子问题";
-                tbQuestionOptionQuality.Visible = true;
+                tbQuestionOptionCount.Visible = true;
             }
             if (selectedType.Equals(typeof(QuestionMultiSelect)))
             {
@@ -514,14 +514,14 @@ namespace DocxParse.controls
                 tlpExamCreater.RowStyles[8].Height = 36;
                 lbOptions.Text = "个选项";
                 lblQuestionType.Text = "多选";
-                tbQuestionOptionQuality.Visible = true;
+                tbQuestionOptionCount.Visible = true;
             }
             if (selectedType.Equals(typeof(QuestionJudge)))
             {
                 SetComplexState(false, 0, true);
                 tlpExamCreater.RowStyles[8].Height = 0;
                 lbOptions.Text = "判断题";
-                tbQuestionOptionQuality.Visible = false;
+                tbQuestionOptionCount.Visible = false;
             }
             if (selectedType.Equals(typeof(QuestionComplex)))
             {
@@ -532,7 +532,7 @@ namespace DocxParse.controls
                 cbKnowLedgePoint.Checked = true;
                 tlpExamCreater.RowStyles[8].Height = 0;
                 lbOptions.Text = "综合题";
-                tbQuestionOptionQuality.Visible = false;
+                tbQuestionOptionCount.Visible = false;
             }
         }
 
@@ -661,7 +661,7 @@ namespace DocxParse.controls
             this.btnCreateQuestion = new NORNELOR.Controls.WinControls.ButtonEx();
             this.label4 = new System.Windows.Forms.Label();
             this.cbQuestionType = new NORNELOR.Controls.WinControls.ComBoxEx();
-            this.tbQuestionQuality = new NORNELOR.Controls.WinControls.TextBoxXP();
+            this.tbQuestionCount = new NORNELOR.Controls.WinControls.TextBoxXP();
             this.lblQuestionType = new System.Windows.Forms.Label();
             this.label7 = new System.Windows.Forms.Label();
             this.label11 = new System.Windows.Forms.Label();
@@ -671,7 +671,7 @@ namespace DocxParse.controls
             this.label15 = new System.Windows.Forms.Label();
             this.label16 = new System.Windows.Forms.Label();
             this.label17 = new System.Windows.Forms.Label();
-            this.tbQuestionOptionQuality = new NORNELOR.Controls.WinControls.TextBoxXP();
+            this.tbQuestionOptionCount = new NORNELOR.Controls.WinControls.TextBoxXP();
             this.tbExplainCount = new NORNELOR.Controls.WinControls.TextBoxXP();
             this.tbFillCount = new NORNELOR.Controls.WinControls.TextBoxXP();
             this.tbStartQuestionID = new NORNELOR.Controls.WinControls.TextBoxXP();
@@ -803,7 +803,7 @@ namespace DocxParse.controls
             this.tlpExamCreater.Controls.Add(this.btnCreateQuestion, 3, 9);
             this.tlpExamCreater.Controls.Add(this.label4, 1, 9);
             this.tlpExamCreater.Controls.Add(this.cbQuestionType, 1, 2);
-            this.tlpExamCreater.Controls.Add(this.tbQuestionQuality, 2, 2);
+            this.tlpExamCreater.Controls.Add(this.tbQuestionCount, 2, 2);
             this.tlpExamCreater.Controls.Add(this.lblQuestionType, 1, 8);
             this.tlpExamCreater.Controls.Add(this.label7, 1, 4);
             this.tlpExamCreater.Controls.Add(this.label11, 1, 5);
@@ -813,7 +813,7 @@ namespace DocxParse.controls
             this.tlpExamCreater.Controls.Add(this.label15, 3, 5);
             this.tlpExamCreater.Controls.Add(this.label16, 3, 6);
             this.tlpExamCreater.Controls.Add(this.label17, 3, 7);
-            this.tlpExamCreater.Controls.Add(this.tbQuestionOptionQuality, 2, 8);
+            this.tlpExamCreater.Controls.Add(this.tbQuestionOptionCount, 2, 8);
             this.tlpExamCreater.Controls.Add(this.tbExplainCount, 2, 7);
             this.tlpExamCreater.Controls.Add(this.tbFillCount, 2, 6);
             this.tlpExamCreater.Controls.Add(this.tbStartQuestionID, 2, 9);
@@ -1141,16 +1141,16 @@ namespace DocxParse.controls
             this.cbQuestionType.TabIndex = 31;
             this.cbQuestionType.SelectedIndexChanged += new System.EventHandler(this.cbQuestionType_SelectedIndexChanged);
             // 
-            // tbQuestionQuality
+            // tbQuestionCount
             // 
-            this.tbQuestionQuality.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
-            this.tbQuestionQuality.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.tbQuestionQuality.HotColor = System.Drawing.Color.DodgerBlue;
-            this.tbQuestionQuality.Location = new System.Drawing.Point(97, 44);
-            this.tbQuestionQuality.Name = "tbQuestionQuality";
-            this.tbQuestionQuality.Size = new System.Drawing.Size(31, 25);
-            this.tbQuestionQuality.TabIndex = 35;
-            this.tbQuestionQuality.Text = "1";
+            this.tbQuestionCount.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.tbQuestionCount.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.tbQuestionCount.HotColor = System.Drawing.Color.DodgerBlue;
+            this.tbQuestionCount.Location = new System.Drawing.Point(97, 44);
+            this.tbQuestionCount.Name = "tbQuestionCount";
+            this.tbQuestionCount.Size = new System.Drawing.Size(31, 25);
+            this.tbQuestionCount.TabIndex = 35;
+            this.tbQuestionCount.Text = "1";
             // 
             // lblQuestionType
             // 
@@ -1244,16 +1244,16 @@ namespace DocxParse.controls
             this.label17.TabIndex = 55;
             this.label17.Text = "道";
             // 
-            // tbQuestionOptionQuality
+            // tbQuestionOptionCount
             // 
-            this.tbQuestionOptionQuality.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
-            this.tbQuestionOptionQuality.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.tbQuestionOptionQuality.HotColor = System.Drawing.Color.DodgerBlue;
-            this.tbQuestionOptionQuality.Location = new System.Drawing.Point(97, 260);
-            this.tbQuestionOptionQuality.Name = "tbQuestionOptionQuality";
-            this.tbQuestionOptionQuality.Size = new System.Drawing.Size(31, 25);
-            this.tbQuestionOptionQuality.TabIndex = 36;
-            this.tbQuestionOptionQuality.Text = "4";
+            this.tbQuestionOptionCount.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right)));
+            this.tbQuestionOptionCount.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.tbQuestionOptionCount.HotColor = System.Drawing.Color.DodgerBlue;
+            this.tbQuestionOptionCount.Location = new System.Drawing.Point(97, 260);
+            this.tbQuestionOptionCount.Name = "tbQuestionOptionCount";
+            this.tbQuestionOptionCount.Size = new System.Drawing.Size(31, 25);
+            this.tbQuestionOptionCount.TabIndex = 36;
+            this.tbQuestionOptionCount.Text = "4";
             // 
             // tbExplainCount
             // 
@@ -1555,8 +1555,8 @@ namespace DocxParse.controls
         private System.Windows.Forms.TreeView tvQuestions;
         private System.Windows.Forms.ImageList ilQuestionList;
         private NORNELOR.Controls.WinControls.ComBoxEx cbQuestionType;
-        private NORNELOR.Controls.WinControls.TextBoxXP tbQuestionQuality;
-        private NORNELOR.Controls.WinControls.TextBoxXP tbQuestionOptionQuality;
+        private NORNELOR.Controls.WinControls.TextBoxXP tbQuestionCount;
+        private NORNELOR.Controls.WinControls.TextBoxXP tbQuestionOptionCount;
         private NORNELOR.Controls.WinControls.TextBoxXP tbStartQuestionID;
         private System.Windows.Forms.Label lblQuestionType;
         private System.Windows.Forms.Label label7;
