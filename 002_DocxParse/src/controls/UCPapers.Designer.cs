@@ -31,7 +31,7 @@ namespace DocxParse.controls
             this.panel6 = new System.Windows.Forms.Panel();
             this.panel8 = new System.Windows.Forms.Panel();
             this.panel11 = new System.Windows.Forms.Panel();
-            this.cbxMediaTypeWD = new NORNELOR.Controls.WinControls.ComBoxEx();
+            this.cbxYearWD = new NORNELOR.Controls.WinControls.ComBoxEx();
             this.label7 = new System.Windows.Forms.Label();
             this.cbxWDType = new NORNELOR.Controls.WinControls.ComBoxEx();
             this.label8 = new System.Windows.Forms.Label();
@@ -50,7 +50,7 @@ namespace DocxParse.controls
             this.comboBox6 = new NORNELOR.Controls.WinControls.ComBoxEx();
             this.cbxPX = new NORNELOR.Controls.WinControls.ComBoxEx();
             this.label5 = new System.Windows.Forms.Label();
-            this.cbxMediaTypeTB = new NORNELOR.Controls.WinControls.ComBoxEx();
+            this.cbxYearTB = new NORNELOR.Controls.WinControls.ComBoxEx();
             this.label4 = new System.Windows.Forms.Label();
             this.cbxTBType = new NORNELOR.Controls.WinControls.ComBoxEx();
             this.label3 = new System.Windows.Forms.Label();
@@ -123,7 +123,7 @@ namespace DocxParse.controls
             // 
             this.panel6.Controls.Add(this.panel8);
             this.panel6.Controls.Add(this.panel11);
-            this.panel6.Controls.Add(this.cbxMediaTypeWD);
+            this.panel6.Controls.Add(this.cbxYearWD);
             this.panel6.Controls.Add(this.label7);
             this.panel6.Controls.Add(this.cbxWDType);
             this.panel6.Controls.Add(this.label8);
@@ -152,17 +152,17 @@ namespace DocxParse.controls
             this.panel11.Size = new System.Drawing.Size(296, 1);
             this.panel11.TabIndex = 8;
             // 
-            // cbxMediaTypeWD
+            // cbxYearWD
             // 
-            this.cbxMediaTypeWD.BorderColor = System.Drawing.Color.Empty;
-            this.cbxMediaTypeWD.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.cbxMediaTypeWD.FormattingEnabled = true;
-            this.cbxMediaTypeWD.Location = new System.Drawing.Point(179, 13);
-            this.cbxMediaTypeWD.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-            this.cbxMediaTypeWD.Name = "cbxMediaTypeWD";
-            this.cbxMediaTypeWD.Size = new System.Drawing.Size(85, 27);
-            this.cbxMediaTypeWD.TabIndex = 3;
-            this.cbxMediaTypeWD.Text = "全部";
+            this.cbxYearWD.BorderColor = System.Drawing.Color.Empty;
+            this.cbxYearWD.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.cbxYearWD.FormattingEnabled = true;
+            this.cbxYearWD.Location = new System.Drawing.Point(179, 13);
+            this.cbxYearWD.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.cbxYearWD.Name = "cbxYearWD";
+            this.cbxYearWD.Size = new System.Drawing.Size(85, 27);
+            this.cbxYearWD.TabIndex = 3;
+            this.cbxYearWD.Text = "全部";
             // 
             // label7
             // 
@@ -303,7 +303,7 @@ namespace DocxParse.controls
             this.panel9.Controls.Add(this.comboBox6);
             this.panel9.Controls.Add(this.cbxPX);
             this.panel9.Controls.Add(this.label5);
-            this.panel9.Controls.Add(this.cbxMediaTypeTB);
+            this.panel9.Controls.Add(this.cbxYearTB);
             this.panel9.Controls.Add(this.label4);
             this.panel9.Controls.Add(this.cbxTBType);
             this.panel9.Controls.Add(this.label3);
@@ -384,17 +384,17 @@ namespace DocxParse.controls
             this.label5.TabIndex = 4;
             this.label5.Text = "排序";
             // 
-            // cbxMediaTypeTB
+            // cbxYearTB
             // 
-            this.cbxMediaTypeTB.BorderColor = System.Drawing.Color.Empty;
-            this.cbxMediaTypeTB.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.cbxMediaTypeTB.FormattingEnabled = true;
-            this.cbxMediaTypeTB.Location = new System.Drawing.Point(179, 13);
-            this.cbxMediaTypeTB.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
-            this.cbxMediaTypeTB.Name = "cbxMediaTypeTB";
-            this.cbxMediaTypeTB.Size = new System.Drawing.Size(85, 27);
-            this.cbxMediaTypeTB.TabIndex = 3;
-            this.cbxMediaTypeTB.Text = "全部";
+            this.cbxYearTB.BorderColor = System.Drawing.Color.Empty;
+            this.cbxYearTB.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.cbxYearTB.FormattingEnabled = true;
+            this.cbxYearTB.Location = new System.Drawing.Point(179, 13);
+            this.cbxYearTB.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
+            this.cbxYearTB.Name = "cbxYearTB";
+            this.cbxYearTB.Size = new System.Drawing.Size(85, 27);
+            this.cbxYearTB.TabIndex = 3;
+            this.cbxYearTB.Text = "全部";
             // 
             // label4
             // 
@@ -638,7 +638,7 @@ namespace DocxParse.controls
         private NORNELOR.Controls.WinControls.ComBoxEx comboBox6;
         private NORNELOR.Controls.WinControls.ComBoxEx cbxPX;
         private System.Windows.Forms.Label label5;
-        private NORNELOR.Controls.WinControls.ComBoxEx cbxMediaTypeTB;
+        private NORNELOR.Controls.WinControls.ComBoxEx cbxYearTB;
         private System.Windows.Forms.Label label4;
         private NORNELOR.Controls.WinControls.ComBoxEx cbxTBType;
         private System.Windows.Forms.Label label3;
@@ -650,7 +650,7 @@ namespace DocxParse.controls
         private System.Windows.Forms.Panel panel6;
         private System.Windows.Forms.Panel panel8;
         private System.Windows.Forms.Panel panel11;
-        private NORNELOR.Controls.WinControls.ComBoxEx cbxMediaTypeWD;
+        private NORNELOR.Controls.WinControls.ComBoxEx cbxYearWD;
         private System.Windows.Forms.Label label7;
         private NORNELOR.Controls.WinControls.ComBoxEx cbxWDType;
         private System.Windows.Forms.Label label8;

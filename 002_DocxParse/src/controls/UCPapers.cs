@@ -76,7 +76,7 @@ namespace DocxParse.controls
             InitializeComponent();
             this.AddTitleUnderline();
             EventLoad();
-            this.Load += new EventHandler(UCResSyn_Load);
+            this.Load += new EventHandler(UCPapers_Load);
 
             // The WPF result lists are hosted in the ElementHosts and bound to the observable
             // collections that the search callbacks fill.
@@ -97,11 +97,11 @@ namespace DocxParse.controls
             Thread thrdLoadVerson = new Thread(new ThreadStart(this.InitVesionLoad));
             thrdLoadVerson.Start();
 
-            Thread thrdMediaType = new Thread(new ThreadStart(this.InitMediaTypeLoad));
-            thrdMediaType.Start();
+            Thread thrdYear = new Thread(new ThreadStart(this.InitYearLoad));
+            thrdYear.Start();
 
-            Thread thrdLoadResoureTree = new Thread(new ThreadStart(this.InitBasicTypeLoad));
-            thrdLoadResoureTree.Start();
+            Thread thrdBasicType = new Thread(new ThreadStart(this.InitBasicTypeLoad));
+            thrdBasicType.Start();
 
             Thread thrdFrontShowBasic = new Thread(new ThreadStart(this.InitFrontBasicTypeLoad));
             thrdFrontShowBasic.Start();
@@ -124,22 +124,22 @@ namespace DocxParse.controls
         {
             // Both result lists share one handler, so download and insert behave the same for
             // synchronized and personal papers.
-            this.ptSynPaper.ListItemMouseDoubleClickEvent += new PaperTemplate.dListItemMouseDoubleClick(cfSynchronRes_ListItemMouseDoubleClickEvent);
-            this.ptMyPaper.ListItemMouseDoubleClickEvent += new PaperTemplate.dListItemMouseDoubleClick(cfSynchronRes_ListItemMouseDoubleClickEvent);
+            this.ptSynPaper.ListItemMouseDoubleClickEvent += new PaperTemplate.dListItemMouseDoubleClick(ptSynPaper_ListItemMouseDoubleClickEvent);
+            this.ptMyPaper.ListItemMouseDoubleClickEvent += new PaperTemplate.dListItemMouseDoubleClick(ptSynPaper_ListItemMouseDoubleClickEvent);
             this.cbxVersion.SelectedIndexChanged += new EventHandler(cbxVersion_SelectedIndexChanged);
             this.tvwDirectory.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(tvwDirectory_NodeMouseDoubleClick);
             this.tbxSyncResSearch.KeyDown += new KeyEventHandler(tbxSyncResSearch_KeyDown);
             this.cbxPX.SelectedIndexChanged += new EventHandler(cbxPX_SelectedIndexChanged);
-            this.cbxMediaTypeTB.SelectedIndexChanged += new EventHandler(cbxMediaTypeTB_SelectedIndexChanged);
+            this.cbxYearTB.SelectedIndexChanged += new EventHandler(cbxYearTB_SelectedIndexChanged);
             this.cbxTBType.SelectedIndexChanged += new EventHandler(cbxTBType_SelectedIndexChanged);
             this.btnTBSearch.Click += new EventHandler(btnTBSearch_Click);
             this.tbxMyResSearch.KeyDown += new KeyEventHandler(tbxWDResSearch_KeyDown);
-            this.cbxMediaTypeWD.SelectedIndexChanged += new EventHandler(cbxMediaTypeWD_SelectedIndexChanged);
+            this.cbxYearWD.SelectedIndexChanged += new EventHandler(cbxYearWD_SelectedIndexChanged);
             this.cbxWDType.SelectedIndexChanged += new EventHandler(cbxWDType_SelectedIndexChanged);
             this.btnMySearch.Click += new EventHandler(btnMySearch_Click);
             this.pageCtrMyRes.OnPageChanged += new EventHandler(pageCtrMyRes_OnPageChanged);
             this.pageCtrMyRes.OnGoToPageChanged += new PagerCtrl.delegateGoToPage(pageCtrMyRes_OnGoToPageChanged);
-            this.pageCtrSyncRes.OnPageChanged += new System.EventHandler(this.pgControlSync_OnPageChanged);
+            this.pageCtrSyncRes.OnPageChanged += new System.EventHandler(this.pageCtrSyncRes_OnPageChanged);
             this.pageCtrSyncRes.OnGoToPageChanged += new PagerCtrl.delegateGoToPage(pageCtrSyncRes_OnGoToPageChanged);
         }
         #region 同步试卷
@@ -163,7 +163,7 @@ namespace DocxParse.controls
             }
         }
 
-        private void UCResSyn_Load(object sender, EventArgs e)
+        private void UCPapers_Load(object sender, EventArgs e)
         {
         }
 
@@ -173,33 +173,33 @@ namespace DocxParse.controls
             // The BLL fills cbxVersion itself, using section and subject with an empty grade.
             this.cbxVersion.BeginInvoke(new GetIssuerChild_Invoke(this.resSynBLL.GetIssuerChild), GlobalPaper.StudySectioinId, string.Empty, GlobalPaper.SubjectId, this.cbxVersion);
         }
-        private void InitMediaTypeLoad()
+        private void InitYearLoad()
         {
             if (this.InvokeRequired)
             {
-                this.BeginInvoke(new ThreadStart(this.InitMediaTypeLoad));
+                this.BeginInvoke(new ThreadStart(this.InitYearLoad));
                 return;
             }
-            this.cbxMediaTypeTB.Items.Clear();
-            this.cbxMediaTypeWD.Items.Clear();
+            this.cbxYearTB.Items.Clear();
+            this.cbxYearWD.Items.Clear();
 
             // ID "0" marks "全部". The year and category handlers treat "0" or an empty ID as "no
             // filter".
             NORNELOR.Entity.ComBoxItem item = new NORNELOR.Entity.ComBoxItem("0", "全部");
 
-            this.cbxMediaTypeTB.Items.Add(item);
-            this.cbxMediaTypeWD.Items.Add(item);
+            this.cbxYearTB.Items.Add(item);
+            this.cbxYearWD.Items.Add(item);
 
             // The year list runs from the current year down to 2000 inclusive. The item ID is the
             // year string, e.g. a current year Y gives Y, Y-1, ..., 2000, which is Y-1999 entries
             // after "全部".
-            int nBeginMonth = DateTime.Now.Year;
-            while (nBeginMonth >= 2000)
+            int year = DateTime.Now.Year;
+            while (year >= 2000)
             {
-                ComBoxItem item2 = new ComBoxItem(nBeginMonth.ToString(), nBeginMonth.ToString() + "年");
-                this.cbxMediaTypeTB.Items.Add(item2);
-                this.cbxMediaTypeWD.Items.Add(item2);
-                nBeginMonth--;
+                ComBoxItem yearItem = new ComBoxItem(year.ToString(), year.ToString() + "年");
+                this.cbxYearTB.Items.Add(yearItem);
+                this.cbxYearWD.Items.Add(yearItem);
+                year--;
             }
         }
         private void InitBasicTypeLoad()
@@ -267,7 +267,7 @@ namespace DocxParse.controls
         /// 同步试卷列表的双击
         /// </summary>
         /// <param name="resResultSelect"></param>
-        private void cfSynchronRes_ListItemMouseDoubleClickEvent(CustomResResult resResultSelect)
+        private void ptSynPaper_ListItemMouseDoubleClickEvent(CustomResResult resResultSelect)
         {
             if (resResultSelect != null)
             {
@@ -365,9 +365,9 @@ namespace DocxParse.controls
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void cbxMediaTypeWD_SelectedIndexChanged(object sender, EventArgs e)
+        private void cbxYearWD_SelectedIndexChanged(object sender, EventArgs e)
         {
-            NORNELOR.Entity.ComBoxItem cbxItem = this.cbxMediaTypeWD.SelectedItem as NORNELOR.Entity.ComBoxItem;
+            NORNELOR.Entity.ComBoxItem cbxItem = this.cbxYearWD.SelectedItem as NORNELOR.Entity.ComBoxItem;
             // "全部" clears the year filter to an empty string, which is what the request sends for
             // "any year".
             if (cbxItem != null && cbxItem.ID != string.Empty && cbxItem.ID != "0")
@@ -431,7 +431,6 @@ namespace DocxParse.controls
             this.ptMyPaper.ClearResult();
             // 试卷查询
             getResHandler = new GetResMyInvoke(this.resSynBLL.GetPaperMyByInfo);
-            AsyncCallback callBack = new AsyncCallback(this.AsyncCallbackGetResMyInfo);
 
             // Page numbers are 1-based, and every new keyword, button or Enter search starts at
             // page 1.
@@ -502,12 +501,12 @@ namespace DocxParse.controls
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void cbxMediaTypeTB_SelectedIndexChanged(object sender, EventArgs e)
+        private void cbxYearTB_SelectedIndexChanged(object sender, EventArgs e)
         {
-            ComBoxItem cbxItemMedias = this.cbxMediaTypeTB.SelectedItem as ComBoxItem;
-            if (cbxItemMedias != null && cbxItemMedias.ID != string.Empty && cbxItemMedias.ID != "0")
+            ComBoxItem cbxItem = this.cbxYearTB.SelectedItem as ComBoxItem;
+            if (cbxItem != null && cbxItem.ID != string.Empty && cbxItem.ID != "0")
             {
-                this.m_syncsjnf = cbxItemMedias.ID;
+                this.m_syncsjnf = cbxItem.ID;
             }
             else
             {
@@ -535,7 +534,6 @@ namespace DocxParse.controls
             this.ptSynPaper.ClearResult();
             //同步资源查询
             getSyncResHandler = new GetResSyncInvoke(this.resSynBLL.GetPaperSyncByInfo);
-            AsyncCallback callBack = new AsyncCallback(this.AsyncCallbackGetResSyncInfo);
 
             // Pages of ResSearchPageSize, the size the pager is drawn with; the reply is handled on
             // the UI thread.
@@ -586,7 +584,7 @@ namespace DocxParse.controls
             }
         }
 
-        private void pgControlSync_OnPageChanged(object sender, EventArgs e)
+        private void pageCtrSyncRes_OnPageChanged(object sender, EventArgs e)
         {
             StartSearchSyncPaper(this.pageCtrSyncRes.PageIndex);
         }
@@ -598,15 +596,11 @@ namespace DocxParse.controls
         /// <param name="path"></param>
         private void InsertFileToDocument(string path)
         {
-            bool flag = false;
-            if (!flag)
+            // Insert returns false on failure and leaves the reason in Error, which is shown
+            // to the user.
+            if (!_officeEditor.Insert(path, _mediaProperty))
             {
-                // Insert returns false on failure and leaves the reason in Error, which is shown
-                // to the user.
-                if (!_officeEditor.Insert(path, _mediaProperty))
-                {
-                    WDMessageBox.ShowError(_officeEditor.Error);
-                }
+                WDMessageBox.ShowError(_officeEditor.Error);
             }
         }
     }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using CloudResource.WPFControls;
 using IAddin.OfficeOperate;
@@ -25,8 +24,8 @@ namespace DocxParse.controls
         ///</summary>
         private IAddin.OfficeOperate.MediaProperty _mediaProperty;
 
-        CloudResource.WPFControls.PaperTemplate cfSynchronRes = new CloudResource.WPFControls.PaperTemplate();
-        CloudResource.WPFControls.PaperTemplate cfMyRes = new CloudResource.WPFControls.PaperTemplate();
+        CloudResource.WPFControls.PaperTemplate ptSynchronRes = new CloudResource.WPFControls.PaperTemplate();
+        CloudResource.WPFControls.PaperTemplate ptMyRes = new CloudResource.WPFControls.PaperTemplate();
 
         NORNELOR.WordImport.DAL.RestResSynBLL resSynBLL = new NORNELOR.WordImport.DAL.RestResSynBLL();
         public System.Collections.ObjectModel.ObservableCollection<NORNELOR.WordImport.Source.CustomResResult> m_CustomResResultList = new System.Collections.ObjectModel.ObservableCollection<NORNELOR.WordImport.Source.CustomResResult>();
@@ -57,18 +56,18 @@ namespace DocxParse.controls
             EventLoad();
             // The designer-built controls and EventLoad handlers must exist before the WPF lists
             // are hosted and bound below. CreateInitData then fills those bound lists.
-            this.Load += new EventHandler(UCResSyn_Load);
+            this.Load += new EventHandler(UCQuestions_Load);
             //加载WPF资源列表控件
-            this.ehSynchronRes.Child = cfSynchronRes;
-            this.ehMyRes.Child = cfMyRes;
+            this.ehSynchronRes.Child = ptSynchronRes;
+            this.ehMyRes.Child = ptMyRes;
 
             this.tvwDirectory.ShowLines = false;
             this.tvwDirectory.ShowPlusMinus = false;
             this.tvwDirectory.ImageList = this.tvwImage;
             // The WPF lists are given the observable collections, so later changes to those
             // collections are shown without rebinding.
-            cfSynchronRes.CustomResultList = m_CustomResResultList;
-            this.cfMyRes.CustomResultList = this.m_CustomResMyResultList;
+            ptSynchronRes.CustomResultList = m_CustomResResultList;
+            this.ptMyRes.CustomResultList = this.m_CustomResMyResultList;
             // Textbook versions are requested in the background so the constructor does not wait
             // for them. The loaders post to this control with BeginInvoke, which needs the window
             // handle, so it is made first.
@@ -100,8 +99,8 @@ namespace DocxParse.controls
             // Both lists and the shared collection are cleared first, so calling this again does
             // not duplicate the sample entries.
             InitQuestionList.Clear();
-            this.cfMyRes.ClearResult();
-            this.cfSynchronRes.ClearResult();
+            this.ptMyRes.ClearResult();
+            this.ptSynchronRes.ClearResult();
             // The sample folder under QuestionTempDirPath is used only when that path is set and
             // its "测试文档" folder exists. The startup folder is tried only when the path is empty.
             // If the path is set but its folder is missing, neither is loaded and only the log
@@ -206,12 +205,12 @@ namespace DocxParse.controls
 
                     // Both tabs are filled from the same InitQuestionList instance, so they show
                     // the same ten sample questions (ids 2001 to 2010, files 1 to 10).
-                    cfSynchronRes.AddResultPaperChild(InitQuestionList);
+                    ptSynchronRes.AddResultPaperChild(InitQuestionList);
                     this.pageCtrSyncRes.PageSize = DocxParse.common.GlobalPaper.ResSearchPageSize;
                     this.pageCtrSyncRes.PageIndex = 1;
                     this.pageCtrSyncRes.DrawControl(1);
 
-                    cfMyRes.AddResultPaperChild(InitQuestionList);
+                    ptMyRes.AddResultPaperChild(InitQuestionList);
                     this.pageCtrMyRes.PageSize = DocxParse.common.GlobalPaper.ResSearchPageSize;
                     this.pageCtrMyRes.PageIndex = 1;
                     this.pageCtrMyRes.DrawControl(1);
@@ -318,12 +317,12 @@ namespace DocxParse.controls
                     cr10.DownPath = Path.Combine(AppPath.StartupPath, "测试文档", "10.docx");
                     InitQuestionList.Add(cr10);           
 
-                    cfSynchronRes.AddResultPaperChild(InitQuestionList);
+                    ptSynchronRes.AddResultPaperChild(InitQuestionList);
                     this.pageCtrSyncRes.PageSize = DocxParse.common.GlobalPaper.ResSearchPageSize;
                     this.pageCtrSyncRes.PageIndex = 1;
                     this.pageCtrSyncRes.DrawControl(1);
 
-                    cfMyRes.AddResultPaperChild(InitQuestionList);
+                    ptMyRes.AddResultPaperChild(InitQuestionList);
                     this.pageCtrMyRes.PageSize = DocxParse.common.GlobalPaper.ResSearchPageSize;
                     this.pageCtrMyRes.PageIndex = 1;
                     this.pageCtrMyRes.DrawControl(1);
@@ -342,10 +341,10 @@ namespace DocxParse.controls
         #region 事件
         private void EventLoad()
         {
-            this.cfSynchronRes.ListItemMouseDoubleClickEvent += cfSynchronRes_ListItemMouseDoubleClickEvent;
+            this.ptSynchronRes.ListItemMouseDoubleClickEvent += ptSynchronRes_ListItemMouseDoubleClickEvent;
             // Both WPF lists share one double-click handler, so cloud and personal questions are
             // inserted the same way.
-            this.cfMyRes.ListItemMouseDoubleClickEvent += cfSynchronRes_ListItemMouseDoubleClickEvent;
+            this.ptMyRes.ListItemMouseDoubleClickEvent += ptSynchronRes_ListItemMouseDoubleClickEvent;
             this.cbxVersion.SelectedIndexChanged += new EventHandler(cbxVersion_SelectedIndexChanged);
             this.tvwDirectory.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(tvwDirectory_NodeMouseDoubleClick);
 
@@ -361,7 +360,7 @@ namespace DocxParse.controls
 
             // Both pagers re-run their own search with the page the pager now shows.
             this.pageCtrMyRes.OnPageChanged += new EventHandler(pageCtrMyRes_OnPageChanged);
-            this.pageCtrSyncRes.OnPageChanged += new EventHandler(pgControlSync_OnPageChanged);
+            this.pageCtrSyncRes.OnPageChanged += new EventHandler(pageCtrSyncRes_OnPageChanged);
             this.pageCtrMyRes.OnGoToPageChanged += new PagerCtrl.delegateGoToPage(pageCtrMyRes_OnGoToPageChanged);
             this.pageCtrSyncRes.OnGoToPageChanged += new PagerCtrl.delegateGoToPage(pageCtrSyncRes_OnGoToPageChanged);
         }
@@ -397,7 +396,7 @@ namespace DocxParse.controls
         }
 
 
-        private void UCResSyn_Load(object sender, EventArgs e)
+        private void UCQuestions_Load(object sender, EventArgs e)
         {
           
         }
@@ -502,7 +501,7 @@ namespace DocxParse.controls
         }
         #endregion
 
-        private void cfSynchronRes_ListItemMouseDoubleClickEvent(CustomResResult resResultSelect)
+        private void ptSynchronRes_ListItemMouseDoubleClickEvent(CustomResResult resResultSelect)
         {
             // An item already on disk at DownPath is inserted at once; any other is downloaded on
             // its own thread, and the progress handler inserts it when the download completes.
@@ -510,7 +509,7 @@ namespace DocxParse.controls
             {
                 // Inserts at the current Word selection of the host application. Missing.Value
                 // leaves each optional COM argument at Word's default.
-                Microsoft.Office.Interop.Word.Selection selection = ((Microsoft.Office.Interop.Word._Application)IAddin.OfficeCache.WordApplication).Selection;
+                Microsoft.Office.Interop.Word.Selection selection = IAddin.OfficeCache.WordApplication.Selection;
                 string fileName = resResultSelect.DownPath;
                 object range = Missing.Value;
                 object confirmConversions = Missing.Value;
@@ -542,8 +541,7 @@ namespace DocxParse.controls
             resResult.DownValue = 0;
             DownLoadFileHelper downFileHelper = new DownLoadFileHelper(resResult);
             downFileHelper.DownLoadValueChangeEvent += new DownLoadFileHelper.dDownLoadValueChange(downFileHelper_DownLoadValueChangeEvent);
-            StringBuilder sb = new StringBuilder();
-            resResult.DownFullUrl = sb.Append(string.Format("http://{0}/{1}", OpenApiConfig.ResourceCenterDownloadServerName, resResult.DownUrl)).ToString();
+            resResult.DownFullUrl = string.Format("http://{0}/{1}", OpenApiConfig.ResourceCenterDownloadServerName, resResult.DownUrl);
             downFileHelper.DownloadFile(resResult.DownFullUrl, resResult.DownPath);
         }
 
@@ -644,9 +642,8 @@ namespace DocxParse.controls
         /// <param name="index"></param>
         private void StartSearchMyRecource(int index)
         {
-            this.cfMyRes.ClearResult();
+            this.ptMyRes.ClearResult();
             getResHandler = new GetResMyInvoke(this.resSynBLL.GetResMyByInfo);
-            AsyncCallback asynCall = new AsyncCallback(AsyncCallbackGetResMyInfo);
             // Paging values travel as strings. The page index is 1-based, and the page size comes
             // from MyResPageSize. Keyword, type filters, study section, grade, subject and chapter
             // are sent in the order GetResMyInvoke declares.
@@ -670,7 +667,7 @@ namespace DocxParse.controls
                     this.pageCtrMyRes.PageSize = DocxParse.common.GlobalPaper.MyResPageSize;
                     this.pageCtrMyRes.PageIndex = kselResults.content[0].curpage;
                     this.pageCtrMyRes.DrawControl(kselResults.content[0].totalcount);
-                    this.cfMyRes.AddResultMyChild(kselResults);
+                    this.ptMyRes.AddResultMyChild(kselResults);
                 }
                 else
                 {
@@ -746,10 +743,8 @@ namespace DocxParse.controls
             // The flag is set before the result list is cleared and the request is begun. It is
             // released in AsyncCallbackGetResSyncInfo.
             _isStartSearch = true;
-            this.cfSynchronRes.ClearResult();
+            this.ptSynchronRes.ClearResult();
             getSyncResHandler = new GetResSyncInvoke(this.resSynBLL.GetResSyncByInfo);
-
-            AsyncCallback asynCall = new AsyncCallback(AsyncCallbackGetResSyncInfo);
 
             // Sort order and the descending flag ("1") are sent with every cloud search. The
             // chapter filter comes only from a leaf picked in the directory tree.
@@ -784,7 +779,7 @@ namespace DocxParse.controls
                     this.pageCtrSyncRes.PageSize = DocxParse.common.GlobalPaper.ResSearchPageSize;
                     this.pageCtrSyncRes.PageIndex = syncResults.content[0].curpage;
                     this.pageCtrSyncRes.DrawControl(syncResults.content[0].totalrow);
-                    this.cfSynchronRes.AddResultSyncChild(syncResults);
+                    this.ptSynchronRes.AddResultSyncChild(syncResults);
                 }
                 else
                 {
@@ -810,7 +805,7 @@ namespace DocxParse.controls
             }
         }
 
-        private void pgControlSync_OnPageChanged(object sender, EventArgs e)
+        private void pageCtrSyncRes_OnPageChanged(object sender, EventArgs e)
         {
             StartSearchSyncRecource(this.pageCtrSyncRes.PageIndex);
         }
@@ -821,14 +816,10 @@ namespace DocxParse.controls
         /// <param name="path"></param>
         private void InsertFileToDocument(string path)
         {
-            bool isDrm = false;
-            if (!isDrm)
+            // When insertion fails, the editor's own error text is shown to the user.
+            if (!_officeEditor.Insert(path, _mediaProperty))
             {
-                // When insertion fails, the editor's own error text is shown to the user.
-                if (!_officeEditor.Insert(path, _mediaProperty))
-                {
-                    NORNELOR.Utils.Common.WDMessageBox.ShowError(this._officeEditor.Error);
-                }
+                NORNELOR.Utils.Common.WDMessageBox.ShowError(this._officeEditor.Error);
             }
         }
 
