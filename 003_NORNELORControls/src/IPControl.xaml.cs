@@ -55,12 +55,12 @@ namespace NORNELOR.Controls
                 return true;
             }
 
-            if (e.Key == Key.Back /* 2: Back */)
+            if (e.Key == Key.Back)
             {
                 return true;
             }
 
-            if (e.Key == Key.Enter /* 6: Enter */)
+            if (e.Key == Key.Enter)
             {
                 return true;
             }

@@ -104,17 +104,17 @@ namespace NORNELOR.Controls
             // switch modes until the template is applied again.
             if (ImageWidth > 0 && ImageHeight > 0)
             {
-                Binding _w = new Binding();
+                Binding widthBinding = new Binding();
                 // A TemplatedParent binding keeps the image following later changes to ImageWidth
                 // and ImageHeight on the button.
-                _w.RelativeSource = new RelativeSource(RelativeSourceMode.TemplatedParent);
-                _w.Path = new PropertyPath("ImageWidth");
-                _img.SetBinding(Image.WidthProperty, _w);
+                widthBinding.RelativeSource = new RelativeSource(RelativeSourceMode.TemplatedParent);
+                widthBinding.Path = new PropertyPath("ImageWidth");
+                _img.SetBinding(Image.WidthProperty, widthBinding);
 
-                Binding _h = new Binding();
-                _h.RelativeSource = new RelativeSource(RelativeSourceMode.TemplatedParent);
-                _h.Path = new PropertyPath("ImageHeight");
-                _img.SetBinding(Image.HeightProperty, _h);
+                Binding heightBinding = new Binding();
+                heightBinding.RelativeSource = new RelativeSource(RelativeSourceMode.TemplatedParent);
+                heightBinding.Path = new PropertyPath("ImageHeight");
+                _img.SetBinding(Image.HeightProperty, heightBinding);
             }
             else
             {

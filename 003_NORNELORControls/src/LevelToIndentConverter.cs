@@ -15,16 +15,16 @@ namespace NORNELOR.Controls
             System.Globalization.CultureInfo culture
             )
         {
-            double num = 0.0;
+            double indentPerLevel = 0.0;
             if (parameter != null)
             {
                 // Parsed with the current culture. A missing or unparseable parameter leaves the
                 // factor at 0.
                 double.TryParse(parameter.ToString(),
-                                out num);
+                                out indentPerLevel);
             }
             // The bound value must be a boxed int.
-            return ((int)o) * num;
+            return ((int)o) * indentPerLevel;
         }
         public object ConvertBack(
             object o,

@@ -9,8 +9,7 @@ namespace NORNELOR.Controls
         {
             int val = System.Convert.ToInt32(value);
             // Pads to at least four digits, so 42 becomes "0042"; 12345 keeps all five digits.
-            string val2 = string.Format("{0:0000}", val);
-            return val2;
+            return string.Format("{0:0000}", val);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)

@@ -10,8 +10,7 @@ namespace NORNELOR.Controls
             int val = System.Convert.ToInt32(value);
             // Pads to at least two digits, so 7 becomes "07"; wider values such as 123 are kept
             // whole, never cut.
-            string val2 = string.Format("{0:00}", val);
-            return val2;
+            return string.Format("{0:00}", val);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)

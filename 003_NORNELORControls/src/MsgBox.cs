@@ -10,8 +10,7 @@ namespace NORNELOR.Controls
         /// </summary>
         public static MessageResult Show(string message)
         {
-            string text = message;
-            WinMsgBox messageBox = new WinMsgBox(text);
+            WinMsgBox messageBox = new WinMsgBox(message);
             // ShowDialog blocks until the dialog closes, so Result is read only after the user has
             // dismissed it.
             messageBox.ShowDialog();
@@ -20,40 +19,35 @@ namespace NORNELOR.Controls
 
         public static MessageResult Show(string message, string caption)
         {
-            string text = message;
-            WinMsgBox messageBox = new WinMsgBox(text, caption);
+            WinMsgBox messageBox = new WinMsgBox(message, caption);
             messageBox.ShowDialog();
             return messageBox.Result;
         }
 
         public static MessageResult Show(string message, MessageButton button)
         {
-            string text = message;
-            WinMsgBox messageBox = new WinMsgBox(text, button);
+            WinMsgBox messageBox = new WinMsgBox(message, button);
             messageBox.ShowDialog();
             return messageBox.Result;
         }
 
         public static MessageResult Show(string message, string caption, MessageButton button)
         {
-            string text = message;
-            WinMsgBox messageBox = new WinMsgBox(text, caption, button);
+            WinMsgBox messageBox = new WinMsgBox(message, caption, button);
             messageBox.ShowDialog();
             return messageBox.Result;
         }
 
         public static MessageResult Show(string message, MessageButton button, MessageImage image)
         {
-            string text = message;
-            WinMsgBox messageBox = new WinMsgBox(text, button, image);
+            WinMsgBox messageBox = new WinMsgBox(message, button, image);
             messageBox.ShowDialog();
             return messageBox.Result;
         }
 
         public static MessageResult Show(string message, string caption, MessageButton button, MessageImage image)
         {
-            string text = message;
-            WinMsgBox messageBox = new WinMsgBox(text, caption, button, image);
+            WinMsgBox messageBox = new WinMsgBox(message, caption, button, image);
             messageBox.ShowDialog();
             return messageBox.Result;
         }

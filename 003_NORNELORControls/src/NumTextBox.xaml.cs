@@ -66,7 +66,7 @@ namespace NORNELOR.Controls
             }
 
 
-            if (e.Key == Key.Enter /* 6: Enter */)
+            if (e.Key == Key.Enter)
             {
                 e.Handled = false;
                 return;
