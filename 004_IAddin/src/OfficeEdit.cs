@@ -262,8 +262,8 @@ namespace IAddin
                 // and Height below receive the raw arguments even when they are zero.
                 if (width != 0 && height != 0)
                 {
-                    inl1.Width = (float)width;
-                    inl1.Height = (float)height;
+                    inl1.Width = width;
+                    inl1.Height = height;
                 }
 
                 // strtype must not be null, because Equals is called on it. The "dws" text marks

@@ -169,7 +169,6 @@ namespace IAddin.OfficeOperate
             inl1.Width = property.Width;
             inl1.Height = property.Height;
             object obj = inl1.OLEFormat.Object;
-            Type type = obj.GetType();
             setSize(obj, property);
             inl1.Select();
             //转换到运行模式下，相应的插件就会播放相应的SourceURL文件
@@ -202,15 +201,11 @@ namespace IAddin.OfficeOperate
                 width = property.Width;
                 height = property.Height;
             }
-            MsoTriState tri;
             // In AddMediaObject2, the first flag is LinkToFile and the second is SaveWithDocument,
             // so the file is embedded rather than linked.
-            tri = MsoTriState.msoFalse;
-            MsoTriState link;
-            link = MsoTriState.msoTrue;
             // Placed at the slide's top-left corner (0, 0) on the selected slide.
-            pre.Windows[1].Selection.SlideRange.Shapes.AddMediaObject2(path, tri,
-            link, 0, 0,width,height);
+            pre.Windows[1].Selection.SlideRange.Shapes.AddMediaObject2(path, MsoTriState.msoFalse,
+            MsoTriState.msoTrue, 0, 0,width,height);
         }
         /// <summary>
         /// 在视频文件加入到相应容器后，特殊的设置，比如设置视频文件对应的文件地址

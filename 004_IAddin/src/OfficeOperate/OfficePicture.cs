@@ -32,15 +32,15 @@ namespace IAddin.OfficeOperate
         //在word中插入图片
         private void insertPictureWord(string imgPath,MediaProperty property)
         {
-            string width1 = "", height1 = "";
+            string width = "", height = "";
             try
             {
                 System.Drawing.Image image = System.Drawing.Image.FromFile(imgPath);
                 // At 96 dpi, pixels x 0.75 gives points: an 800 px wide bitmap becomes 600 pt.
                 // Both ToString and float.Parse use the current culture, so a decimal comma
                 // round-trips.
-                width1 = ((float)image.PhysicalDimension.Width * 0.75).ToString();
-                height1 = ((float)image.PhysicalDimension.Height * 0.75).ToString();
+                width = (image.PhysicalDimension.Width * 0.75).ToString();
+                height = (image.PhysicalDimension.Height * 0.75).ToString();
                 image.Dispose();
             }
             catch (Exception ex) { throw; }
@@ -53,8 +53,8 @@ namespace IAddin.OfficeOperate
 
             // The picture is not linked to the file and is saved with the document.
             var shape = OfficeCache.WordApplication.Selection.InlineShapes.AddPicture(imgPath, ref oLinkToFile, ref oSaveWithDocument, ref oRange);
-            shape.Width = float.Parse(width1);
-            shape.Height = float.Parse(height1);
+            shape.Width = float.Parse(width);
+            shape.Height = float.Parse(height);
 
         }
 
