@@ -111,7 +111,7 @@ namespace NORNELOR.DAL
             {
                 // The table name is taken from the type's class name, so each model class must be
                 // named exactly like its table.
-                result = GetDBInstance().Query<T>(string.Format("select * from {0}", typeof(T).Name.ToString()));
+                result = GetDBInstance().Query<T>(string.Format("select * from {0}", typeof(T).Name));
             }
             finally
             {

@@ -349,7 +349,7 @@ namespace CloudResource.DAL
             Monitor.Enter(MonitorObj);
             try
             {
-                result = GetDBInstance().Query<T>(string.Format("select * from {0}", typeof(T).Name.ToString()));
+                result = GetDBInstance().Query<T>(string.Format("select * from {0}", typeof(T).Name));
             }
             finally
             {

@@ -63,7 +63,7 @@ namespace CloudResource.WPFControls
         {
             InitializeComponent();
 
-            Loaded += new RoutedEventHandler(ChemicalFormula_Loaded);
+            Loaded += new RoutedEventHandler(PaperTemplate_Loaded);
             
         }
 
@@ -158,8 +158,8 @@ namespace CloudResource.WPFControls
         /// </summary>
         public void CreateFileCache(CustomResResult customResult)
         {
-            string oldPath = TempFileManager.GetPath(GroupType.Resource, Module.Paper);
-            customResult.FileDirectoryPath = Path.Combine(oldPath, customResult.ResId);
+            string cachePath = TempFileManager.GetPath(GroupType.Resource, Module.Paper);
+            customResult.FileDirectoryPath = Path.Combine(cachePath, customResult.ResId);
 
             DirectoryEx.Check(customResult.FileDirectoryPath);
 
@@ -281,7 +281,7 @@ namespace CloudResource.WPFControls
         {
         }
 
-        private void ChemicalFormula_Loaded(object sender, RoutedEventArgs e)
+        private void PaperTemplate_Loaded(object sender, RoutedEventArgs e)
         {
            
         }

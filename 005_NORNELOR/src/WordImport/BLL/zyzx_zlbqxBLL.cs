@@ -9,7 +9,7 @@ namespace NORNELOR.WordImport.BLL
     public class zyzx_zlbqxBLL
     {
         public int AddEntity(t_zyzx_tob_zlb_qx entity) {
-            return zyzx_zblqxDAL.InsertEntity(entity);
+            return zyzx_zlbqxDAL.InsertEntity(entity);
         }
     }
 }

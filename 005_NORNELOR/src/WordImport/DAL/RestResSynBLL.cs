@@ -79,8 +79,7 @@ namespace NORNELOR.WordImport.DAL
         /// </summary>
         public JsVersion GetJCXXChild(string jcbbid)
         {
-            JsVersion jsVersion = resHelper.GetVersionByIssuer(jcbbid);
-            return jsVersion;
+            return resHelper.GetVersionByIssuer(jcbbid);
         }
 
         /// <summary>
@@ -88,9 +87,9 @@ namespace NORNELOR.WordImport.DAL
         /// </summary>
         private void AddResoureNode(string id, TreeView tvwRes)
         {
-            JsResourceType jsVersion = resHelper.GetResourceCategory(id);
+            JsResourceType jsResourceType = resHelper.GetResourceCategory(id);
             tvwRes.Nodes.Clear();
-            foreach (ResourceTypeChild model in jsVersion.content)
+            foreach (ResourceTypeChild model in jsResourceType.content)
             {
                 TreeNode node = new TreeNode(model.zylmmc);
                 // level 1 marks top-level category nodes for code that reads Tag later.
@@ -256,8 +255,7 @@ namespace NORNELOR.WordImport.DAL
         /// </summary>
         public JsResResult GetResInfoBySubjectID(string id)
         {
-            JsResResult result = resHelper.GetResInfoByID(id);
-            return result;
+            return resHelper.GetResInfoByID(id);
         }
 
         /// <summary>
@@ -265,8 +263,7 @@ namespace NORNELOR.WordImport.DAL
         /// </summary>
         public JsResResultMy GetResMyByInfo(string keyword, string zylm, string mtlx, string xd, string nj, string km, string zjml, string pageindex, string itemsbypage)
         {
-            JsResResultMy result = resHelper.GetMyResQuery(keyword, zylm, mtlx, xd, nj, km, zjml, pageindex, itemsbypage);
-            return result;
+            return resHelper.GetMyResQuery(keyword, zylm, mtlx, xd, nj, km, zjml, pageindex, itemsbypage);
         }
 
         /// <summary>
@@ -274,8 +271,7 @@ namespace NORNELOR.WordImport.DAL
         /// </summary>
         public JsResResultSync GetResSyncByInfo(string keyword, string cat, string mediatype, string zjmlid, string sort, string ifdesc, string pageindex, string itemsbypage)
         {
-            JsResResultSync result = resHelper.GetSyncResQuery(keyword, cat, mediatype, zjmlid, sort, ifdesc, pageindex, itemsbypage);
-            return result;
+            return resHelper.GetSyncResQuery(keyword, cat, mediatype, zjmlid, sort, ifdesc, pageindex, itemsbypage);
         }
 
         /// <summary>
@@ -283,8 +279,7 @@ namespace NORNELOR.WordImport.DAL
         /// </summary>
         public JsResResultMy GetPaperMyByInfo(string keyword, string zylm, string sjnf, string xd, string nj, string km, string zjml, string pageindex, string itemsbypage)
         {
-            JsResResultMy result = resHelper.GetMyPaperQuery(keyword, zylm, sjnf, xd, nj, km, zjml, pageindex, itemsbypage);
-            return result;
+            return resHelper.GetMyPaperQuery(keyword, zylm, sjnf, xd, nj, km, zjml, pageindex, itemsbypage);
         }
 
         /// <summary>
@@ -292,8 +287,7 @@ namespace NORNELOR.WordImport.DAL
         /// </summary>
         public JsResResultSync GetPaperSyncByInfo(string keyword, string cat, string sjnf, string zjmlid, string sort, string ifdesc, string pageindex, string itemsbypage)
         {
-            JsResResultSync result = resHelper.GetSyncPaperQuery(keyword, cat, sjnf, zjmlid, sort, ifdesc, pageindex, itemsbypage);
-            return result;
+            return resHelper.GetSyncPaperQuery(keyword, cat, sjnf, zjmlid, sort, ifdesc, pageindex, itemsbypage);
         }
 
         /// <summary>
@@ -301,8 +295,7 @@ namespace NORNELOR.WordImport.DAL
         /// </summary>
         public JsKnowledgePoint GetKnowledgePointByInfo(string keyword, string xd, string km)
         {
-            JsKnowledgePoint result = resHelper.GetKnowledgePointQuery(keyword, xd, km);
-            return result;
+            return resHelper.GetKnowledgePointQuery(keyword, xd, km);
         }
 
         /// <summary>
@@ -310,8 +303,7 @@ namespace NORNELOR.WordImport.DAL
         /// </summary>
         public JsKnowledgePoint GetKnowledgePointByIDInfo( string xd, string km,string parentid)
         {
-            JsKnowledgePoint result = resHelper.GetKnowledgePointByIDQuery( xd, km,parentid);
-            return result;
+            return resHelper.GetKnowledgePointByIDQuery( xd, km,parentid);
         }
     }
 }

@@ -11,8 +11,7 @@ namespace NORNELOR.WordImport.DAL
         /// Returns the value from ResIDInsert, or -1 when the database file is missing.
         /// </summary>
         public static int InsertEntity(t_zyzx_zlb zlb) {
-            int result = zyzx_zlbDAL.ResIDInsert(zlb);
-            return result;
+            return zyzx_zlbDAL.ResIDInsert(zlb);
         }
         /// <summary>
         /// Reads the row with the largest id; 0 means no rows or no database file.

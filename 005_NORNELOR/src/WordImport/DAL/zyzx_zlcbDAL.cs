@@ -9,8 +9,7 @@ namespace NORNELOR.WordImport.DAL
         /// Returns the value from ResIDInsert, or -1 when the database file is missing.
         /// </summary>
         public static int InsertEntity(t_zyzx_zl_cb  zlcb) {
-            int result = zyzx_zlcbDAL.ResIDInsert(zlcb);
-            return result;
+            return zyzx_zlcbDAL.ResIDInsert(zlcb);
         }
     }
 }

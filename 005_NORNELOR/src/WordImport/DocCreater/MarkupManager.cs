@@ -331,8 +331,7 @@ namespace NORNELOR.WordImport.DocCreater
         /// <param name="markup"></param>
         private void deleteMarkup(string markup)
         {
-            var application = WordApplication;
-            Selection selection = application.Selection;
+            Selection selection = WordApplication.Selection;
             selection.HomeKey(WdUnits.wdLine);
             selection.MoveEnd(WdUnits.wdLine, 1);
             Range range = selection.Range;
@@ -361,8 +360,7 @@ namespace NORNELOR.WordImport.DocCreater
             // rethrows.
             try
             {
-                Application application = WordApplication;
-                Selection selection = application.Selection;
+                Selection selection = WordApplication.Selection;
                 selection.MoveEnd(WdUnits.wdCharacter, index);
                 Range range = selection.Range;
                 range.Collapse(WdCollapseDirection.wdCollapseEnd);
@@ -383,8 +381,7 @@ namespace NORNELOR.WordImport.DocCreater
         /// </summary>
         private void moveCursorToEnd()
         {
-            Application application = WordApplication;
-            Selection selection = application.Selection;
+            Selection selection = WordApplication.Selection;
             selection.MoveEnd(WdUnits.wdLine,1);
             Range range =selection.Range;
             range.Collapse(WdCollapseDirection.wdCollapseEnd);

@@ -31,11 +31,11 @@ namespace NORNELOR.WordImport.Upload
         }
 
 
-        IntPtr? _progressHandler = null;
+        IntPtr? _progressHandle = null;
 
         public void SetProgress(IntPtr? progressHandle= null)
         {
-            this._progressHandler = progressHandle;
+            this._progressHandle = progressHandle;
         }
 
         private Examination _examination;
@@ -107,12 +107,12 @@ namespace NORNELOR.WordImport.Upload
         /// </summary>
         private void setProgressMsg(int percent,string discribe)
         {
-            if (_progressHandler.HasValue)
+            if (_progressHandle.HasValue)
             {
                 TrafficMsg.COPYDATASTRUCT cdata = new TrafficMsg.COPYDATASTRUCT();
                 cdata.cbData = 0;
                 cdata.lpData = discribe;//传送文本进度信息
-                TrafficMsg.SendMessage(_progressHandler.Value, TrafficMsg.WM_PROGRESS, percent, ref cdata);
+                TrafficMsg.SendMessage(_progressHandle.Value, TrafficMsg.WM_PROGRESS, percent, ref cdata);
             }
         }
 
@@ -255,7 +255,7 @@ namespace NORNELOR.WordImport.Upload
                         supQuestionId = Id;
                         // Every text field is stored as a t_zyzx_twfile row, and only its GUID
                         // goes into the question row. An empty title gets default prompt text.
-                        st.sttg = string.IsNullOrEmpty(question.Title.Trim()) ? st.sttg = createTWfile("请回答以下问题。") : createTWfile(question.TitleHTML);
+                        st.sttg = string.IsNullOrEmpty(question.Title.Trim()) ? createTWfile("请回答以下问题。") : createTWfile(question.TitleHTML);
                         st.stlx = question.STLX;
                         st.xd = StageConfig.Stage.ID;
                         st.km = StageConfig.Course.ID;
@@ -442,13 +442,13 @@ namespace NORNELOR.WordImport.Upload
                 WordImport.DocParse.Entities.QuestionMultiSelect st = (QuestionMultiSelect)question;
                 foreach (SelectOption so in st.Options)
                 {
-                    t_zyzx_xxb xxb1 = new t_zyzx_xxb();
-                    xxb1.id = optionid++;
-                    xxb1.stid = stallid;
-                    xxb1.xxxh = so.ID;
-                    xxb1.xxnr = createTWfile(so.Content);
-                    xxb1.stbs = "1";//普通题型为1
-                    _t_zyzx_xxbs.Add(xxb1);
+                    t_zyzx_xxb xxb = new t_zyzx_xxb();
+                    xxb.id = optionid++;
+                    xxb.stid = stallid;
+                    xxb.xxxh = so.ID;
+                    xxb.xxnr = createTWfile(so.Content);
+                    xxb.stbs = "1";//普通题型为1
+                    _t_zyzx_xxbs.Add(xxb);
                 }
             }
         }
@@ -463,13 +463,13 @@ namespace NORNELOR.WordImport.Upload
                 WordImport.DocParse.Entities.QuestionComplex st = (QuestionComplex)question;
                 foreach (SelectOption so in st.Options)
                 {
-                    t_zyzx_xxb xxb1 = new t_zyzx_xxb();
-                    xxb1.id = optionid++;
-                    xxb1.stid = stid;
-                    xxb1.xxxh = so.ID;
-                    xxb1.xxnr = createTWfile(so.Content);
-                    xxb1.stbs = "2";//变式题型为2 
-                    _t_zyzx_xxbs.Add(xxb1);
+                    t_zyzx_xxb xxb = new t_zyzx_xxb();
+                    xxb.id = optionid++;
+                    xxb.stid = stid;
+                    xxb.xxxh = so.ID;
+                    xxb.xxnr = createTWfile(so.Content);
+                    xxb.stbs = "2";//变式题型为2 
+                    _t_zyzx_xxbs.Add(xxb);
                 }
             }
         }

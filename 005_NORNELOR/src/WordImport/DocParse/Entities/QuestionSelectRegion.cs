@@ -127,7 +127,7 @@ namespace NORNELOR.WordImport.DocParse.Entities
             int _detla = 0;
             // The second character of the configured display type is the separator written in
             // place of the found one.
-            string _optiontype = finder.SearchKey.SelectOptionConfig.Current.DisplayType.Substring(1, 1);
+            string _split = finder.SearchKey.SelectOptionConfig.Current.DisplayType.Substring(1, 1);
 
             while (!string.IsNullOrEmpty(_curPText))
             {
@@ -145,7 +145,7 @@ namespace NORNELOR.WordImport.DocParse.Entities
                             // _detla maps the index in the shortened text back to the paragraph.
                             // Example: a match at 0 then a match at 3 in the remainder rewrites
                             // positions 1 and 6.
-                            Markup.ReplaceChar(currentParagraph, _detla + index + 1, _optiontype);
+                            Markup.ReplaceChar(currentParagraph, _detla + index + 1, _split);
                             // Drops the ID and its separator, so the next search starts just after
                             // this option mark.
                             _curPText = _curPText.Substring(index + 2, _curPText.Length - index - 2);

@@ -26,8 +26,7 @@ namespace NORNELOR.WordImport.DocParse.Rules
         /// <returns>返回Docx文件对象</returns>
         public DocX FormattingDocx(DocX docx,TitleType title)
         {
-            DocX doc = ReplacePunctuation(docx,title);
-            return doc;
+            return ReplacePunctuation(docx,title);
             
         }
 
